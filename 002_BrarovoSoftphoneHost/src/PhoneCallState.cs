@@ -1,0 +1,9 @@
+namespace Brarovo.Softphone.Host
+{
+    internal enum PhoneCallState
+    {
+        Connecting,
+        Confirmed,
+        Disconnected
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brarovo.Softphone.Host
+{
+    internal enum PhoneConnectionState
+    {
+        Initializing,
+        Running,
+        Closing
+    }
+}

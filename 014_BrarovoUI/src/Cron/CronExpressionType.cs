@@ -1,0 +1,12 @@
+namespace Brarovo.UI.Cron
+{
+	public enum CronExpressionType
+	{
+		Unknown,
+		Monthly,
+		Weekly,
+		DailySingleTime,
+		DailyStartTimeAndInc,
+		DailyTimeList
+	}
+}

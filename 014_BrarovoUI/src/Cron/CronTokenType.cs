@@ -1,0 +1,10 @@
+namespace Brarovo.UI.Cron
+{
+	public enum CronTokenType
+	{
+		Unknown,
+		Single,
+		SingleAndIncrement,
+		List
+	}
+}
