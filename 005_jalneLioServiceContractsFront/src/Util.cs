@@ -1,7 +1,7 @@
 /*
  * Masks card identifiers for text output. Mask keeps a few characters at each end and fills the
  * middle with asterisks. The MaskExternalId overloads apply it only for the MagnetCard id type, or
- * for a search scope with the BraratroCardId flag, and return other ids unchanged.
+ * for a search scope with the MagnetCard flag, and return other ids unchanged.
  */
 using System;
 
@@ -50,9 +50,9 @@ namespace jalneLio.Service.Contracts.Front
 
         public static string MaskExternalId(string externalId, UserSearchScope userSearchScope)
         {
-            // Scope is a flag set, so any combination that includes BraratroCardId is masked, and a
+            // Scope is a flag set, so any combination that includes MagnetCard is masked, and a
             // null id then makes Mask throw.
-            if ((userSearchScope & UserSearchScope.BraratroCardId) == 0)
+            if ((userSearchScope & UserSearchScope.MagnetCard) == 0)
             {
                 return externalId;
             }
