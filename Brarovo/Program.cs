@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Brarovo.Data;
 
 namespace Brarovo
 {
@@ -11,6 +12,10 @@ namespace Brarovo
         [STAThread]
         private static void Main()
         {
+            // The delivery service clients of 008: their factory and wire types; the server's address is
+            // BrarovoServerAddress in App.config.
+            DeliveryServiceClientFactory.Register();
+            DeliveryEntitiesRegistry.RegisterClasses();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());

@@ -45,6 +45,13 @@ namespace Brarovo.Data {
         }
 
         /// <summary>
+        /// Registers the one factory of the process in the container that Instance reads.
+        /// </summary>
+        public static void Register() {
+            DiHelper.GetFactoryContainer().RegisterInstance<IDeliveryServiceClientFactory>(new DeliveryServiceClientFactoryInternal());
+        }
+
+        /// <summary>
         /// Returns unique instance of &quot;CustomerOrdersHistoryService&quot; service client.
         /// <p>Last generated on 19.04.2019 17:23:38 (UTC)</p>
         /// </summary>
