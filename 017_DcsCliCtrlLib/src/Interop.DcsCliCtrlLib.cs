@@ -221,7 +221,7 @@ namespace DcsCliCtrlLib {
     /// point. All add_ and remove_ methods lock on this instance, so they are serialized against
     /// each other. Notifications arriving on the helpers take no lock.
     /// </summary>
-    internal sealed class _IDCSNoitificationEvents_EventProvider : _IDCSNoitificationEvents_Event, System.IDisposable {
+    internal sealed partial class _IDCSNoitificationEvents_EventProvider : _IDCSNoitificationEvents_Event, System.IDisposable {
         
         /// <summary>
         /// Cast from the constructor argument; read only by Init to find the connection point.

@@ -469,6 +469,9 @@ namespace DcsCliCtrlLib
 
         [DispId(59)]
         public virtual extern int DynamicProfile([In] int bDynamic);
+
+        public virtual extern event _IDCSStrmControlEvents_OnStreamOutNotifyEventHandler OnStreamOutNotify;
+        public virtual extern event _IDCSStrmControlEvents_OnNotifyMotionAreaChangedEventHandler OnNotifyMotionAreaChanged;
     }
 
     /// <summary>
@@ -509,5 +512,19 @@ namespace DcsCliCtrlLib
         /// </summary>
         [DispId(13)]
         public virtual extern int GetIEProxyPort();
+
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyMotionDetectionEventHandler OnNotifyMotionDetection;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyGPInputEventHandler OnNotifyGPInput;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyStorageFullEventHandler OnNotifyStorageFull;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyStorageFailureEventHandler OnNotifyStorageFailure;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyInRecordingEventHandler OnNotifyInRecording;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyInSnapshootingEventHandler OnNotifyInSnapshooting;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyInMotionDetectingEventHandler OnNotifyInMotionDetecting;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyGPOutputEventHandler OnNotifyGPOutput;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyCameraNameEventHandler OnNotifyCameraName;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifySignalEventHandler OnNotifySignal;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifySpeakerEventHandler OnNotifySpeaker;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifyMicrophoneEventHandler OnNotifyMicrophone;
+        public virtual extern event _IDCSNoitificationEvents_OnNotifySocketCloseEventHandler OnNotifySocketClose;
     }
 }

@@ -17,6 +17,126 @@ namespace AXISMEDIACONTROLLib
   [ComImport, Guid("DE625294-70E6-45ED-B895-CFFA13AEB044"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("AXISMEDIACONTROLLib._IAxisMediaControlEvents\0\0")]
   public class AxisMediaControlClass : IAxisMediaControl, AxisMediaControl, AXISMEDIACONTROLLib._IAxisMediaControlEvents_Event
   {
+    [DispId(1)]
+    public virtual extern string MediaURL { get; set; }
+    [DispId(2)]
+    public virtual extern bool AutoStart { get; set; }
+    [DispId(3)]
+    public virtual extern string UIMode { get; set; }
+    [DispId(4)]
+    public virtual extern bool Mute { get; set; }
+    [DispId(5)]
+    public virtual extern int Volume { get; set; }
+    [DispId(6)]
+    public virtual extern string MediaUsername { get; set; }
+    [DispId(7)]
+    public virtual extern string MediaPassword { get; set; }
+    [DispId(8)]
+    public virtual extern int NetworkTimeout { get; set; }
+    [DispId(9)]
+    public virtual extern string MediaType { get; set; }
+    [DispId(10)]
+    public virtual extern bool FullScreen { get; set; }
+    [DispId(11)]
+    public virtual extern string MediaFile { get; set; }
+    [DispId(12)]
+    public virtual extern int CurrentPosition { get; set; }
+    [DispId(13)]
+    public virtual extern int Duration { get; }
+    [DispId(14)]
+    public virtual extern int FramesDrawn { get; }
+    [DispId(15)]
+    public virtual extern int Status { get; }
+    [DispId(0x10)]
+    public virtual extern bool StretchToFit { get; set; }
+    [DispId(0x11)]
+    public virtual extern bool ShowToolbar { get; set; }
+    [DispId(0x12)]
+    public virtual extern bool ShowStatusBar { get; set; }
+    [DispId(0x13)]
+    public virtual extern string ToolbarConfiguration { get; set; }
+    [DispId(0x1e)]
+    public virtual extern string PTZControlURL { get; set; }
+    [DispId(0x28)]
+    public virtual extern int MPEG2VideoDecodingMode { get; set; }
+    [DispId(0x32)]
+    public virtual extern string MotionConfigURL { get; set; }
+    [DispId(0x33)]
+    public virtual extern string MotionDataURL { get; set; }
+    [DispId(0x3c)]
+    public virtual extern string AudioConfigURL { get; set; }
+    [DispId(0x3d)]
+    public virtual extern string AudioReceiveURL { get; set; }
+    [DispId(0x3e)]
+    public virtual extern string AudioTransmitURL { get; set; }
+    [DispId(0x3f)]
+    public virtual extern string AudioFile { get; set; }
+    [DispId(0x40)]
+    public virtual extern bool AudioTransmitMute { get; set; }
+    [DispId(0x41)]
+    public virtual extern int AudioTransmitVolume { get; set; }
+    [DispId(0x50)]
+    public virtual extern bool ClarifyEnabled { get; set; }
+    [DispId(0x51)]
+    public virtual extern int ClarifyLevel { get; set; }
+    [DispId(0x52)]
+    public virtual extern string ClarifyLicenseFile { get; set; }
+    [DispId(0x53)]
+    public virtual extern string ClarifyValidatorsLocation { get; set; }
+    [DispId(0x70)]
+    public virtual extern int MPEG4VideoDecodingMode { get; set; }
+    [DispId(0x71)]
+    public virtual extern bool DisplayMessages { get; set; }
+    [DispId(0x72)]
+    public virtual extern int MPEG4VideoRenderer { get; set; }
+    [DispId(0x73)]
+    public virtual extern bool EnableContextMenu { get; set; }
+    [DispId(0x74)]
+    public virtual extern int EnableRecording { get; set; }
+    [DispId(0x75)]
+    public virtual extern bool EnableReconnect { get; set; }
+    [DispId(0x7e)]
+    public virtual extern string SvgDataUrl { get; set; }
+    [DispId(0x7f)]
+    public virtual extern bool JoystickConnected { get; }
+    [DispId(0x82)]
+    public virtual extern bool EnableJoystick { get; set; }
+    [DispId(0x83)]
+    public virtual extern bool EnableAreaZoom { get; set; }
+    [DispId(0x84)]
+    public virtual extern int ClientOverlay { get; set; }
+    [DispId(0x85)]
+    public virtual extern int Popups { get; set; }
+    [DispId(0x86)]
+    public virtual extern int H264VideoDecodingMode { get; set; }
+    [DispId(0x87)]
+    public virtual extern int H264VideoRenderer { get; set; }
+    [DispId(0x88)]
+    public virtual extern uint ButtonColor { get; set; }
+    [DispId(0x8a)]
+    public virtual extern bool OneClickZoom { get; set; }
+    [DispId(0x8f)]
+    public virtual extern bool MaintainAspectRatio { get; set; }
+    [DispId(0x90)]
+    public virtual extern int MPEG4RTPDelay { get; set; }
+    [DispId(0x91)]
+    public virtual extern int MPEG4RTPDelayAudio { get; set; }
+    [DispId(0x92)]
+    public virtual extern int H264RTPDelay { get; set; }
+    [DispId(0x93)]
+    public virtual extern int H264RTPDelayAudio { get; set; }
+    public virtual extern event _IAxisMediaControlEvents_OnErrorEventHandler OnError;
+    public virtual extern event _IAxisMediaControlEvents_OnNewImageEventHandler OnNewImage;
+    public virtual extern event _IAxisMediaControlEvents_OnClickEventHandler OnClick;
+    public virtual extern event _IAxisMediaControlEvents_OnDoubleClickEventHandler OnDoubleClick;
+    public virtual extern event _IAxisMediaControlEvents_OnMouseDownEventHandler OnMouseDown;
+    public virtual extern event _IAxisMediaControlEvents_OnMouseUpEventHandler OnMouseUp;
+    public virtual extern event _IAxisMediaControlEvents_OnMouseMoveEventHandler OnMouseMove;
+    public virtual extern event _IAxisMediaControlEvents_OnStatusChangeEventHandler OnStatusChange;
+    public virtual extern event _IAxisMediaControlEvents_OnJoyDownEventHandler OnJoyDown;
+    public virtual extern event _IAxisMediaControlEvents_OnJoyUpEventHandler OnJoyUp;
+    public virtual extern event _IAxisMediaControlEvents_OnMouseWheelEventHandler OnMouseWheel;
+    public virtual extern event _IAxisMediaControlEvents_OnUserWindowChangedEventHandler OnUserWindowChanged;
     [DispId(0x65), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
     public virtual extern void Play();
     [DispId(0x66), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -68,6 +188,114 @@ namespace AXISMEDIACONTROLLib
   [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("0BED584E-62E7-43CF-8C8B-8771322752D6")]
   public interface IAxisMediaControl
   {
+    [DispId(1)]
+    string MediaURL { get; set; }
+    [DispId(2)]
+    bool AutoStart { get; set; }
+    [DispId(3)]
+    string UIMode { get; set; }
+    [DispId(4)]
+    bool Mute { get; set; }
+    [DispId(5)]
+    int Volume { get; set; }
+    [DispId(6)]
+    string MediaUsername { get; set; }
+    [DispId(7)]
+    string MediaPassword { get; set; }
+    [DispId(8)]
+    int NetworkTimeout { get; set; }
+    [DispId(9)]
+    string MediaType { get; set; }
+    [DispId(10)]
+    bool FullScreen { get; set; }
+    [DispId(11)]
+    string MediaFile { get; set; }
+    [DispId(12)]
+    int CurrentPosition { get; set; }
+    [DispId(13)]
+    int Duration { get; }
+    [DispId(14)]
+    int FramesDrawn { get; }
+    [DispId(15)]
+    int Status { get; }
+    [DispId(0x10)]
+    bool StretchToFit { get; set; }
+    [DispId(0x11)]
+    bool ShowToolbar { get; set; }
+    [DispId(0x12)]
+    bool ShowStatusBar { get; set; }
+    [DispId(0x13)]
+    string ToolbarConfiguration { get; set; }
+    [DispId(0x1e)]
+    string PTZControlURL { get; set; }
+    [DispId(0x28)]
+    int MPEG2VideoDecodingMode { get; set; }
+    [DispId(0x32)]
+    string MotionConfigURL { get; set; }
+    [DispId(0x33)]
+    string MotionDataURL { get; set; }
+    [DispId(0x3c)]
+    string AudioConfigURL { get; set; }
+    [DispId(0x3d)]
+    string AudioReceiveURL { get; set; }
+    [DispId(0x3e)]
+    string AudioTransmitURL { get; set; }
+    [DispId(0x3f)]
+    string AudioFile { get; set; }
+    [DispId(0x40)]
+    bool AudioTransmitMute { get; set; }
+    [DispId(0x41)]
+    int AudioTransmitVolume { get; set; }
+    [DispId(0x50)]
+    bool ClarifyEnabled { get; set; }
+    [DispId(0x51)]
+    int ClarifyLevel { get; set; }
+    [DispId(0x52)]
+    string ClarifyLicenseFile { get; set; }
+    [DispId(0x53)]
+    string ClarifyValidatorsLocation { get; set; }
+    [DispId(0x70)]
+    int MPEG4VideoDecodingMode { get; set; }
+    [DispId(0x71)]
+    bool DisplayMessages { get; set; }
+    [DispId(0x72)]
+    int MPEG4VideoRenderer { get; set; }
+    [DispId(0x73)]
+    bool EnableContextMenu { get; set; }
+    [DispId(0x74)]
+    int EnableRecording { get; set; }
+    [DispId(0x75)]
+    bool EnableReconnect { get; set; }
+    [DispId(0x7e)]
+    string SvgDataUrl { get; set; }
+    [DispId(0x7f)]
+    bool JoystickConnected { get; }
+    [DispId(0x82)]
+    bool EnableJoystick { get; set; }
+    [DispId(0x83)]
+    bool EnableAreaZoom { get; set; }
+    [DispId(0x84)]
+    int ClientOverlay { get; set; }
+    [DispId(0x85)]
+    int Popups { get; set; }
+    [DispId(0x86)]
+    int H264VideoDecodingMode { get; set; }
+    [DispId(0x87)]
+    int H264VideoRenderer { get; set; }
+    [DispId(0x88)]
+    uint ButtonColor { get; set; }
+    [DispId(0x8a)]
+    bool OneClickZoom { get; set; }
+    [DispId(0x8f)]
+    bool MaintainAspectRatio { get; set; }
+    [DispId(0x90)]
+    int MPEG4RTPDelay { get; set; }
+    [DispId(0x91)]
+    int MPEG4RTPDelayAudio { get; set; }
+    [DispId(0x92)]
+    int H264RTPDelay { get; set; }
+    [DispId(0x93)]
+    int H264RTPDelayAudio { get; set; }
     [DispId(0x65), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
     void Play();
     [DispId(0x66), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -766,5 +766,12 @@ namespace PelroVo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(41)]
         public virtual extern short GetSelMD();
+
+        public virtual extern event _DEvrinoViewerEvents_MDClickEventHandler MDClick;
+        public virtual extern event _DEvrinoViewerEvents_AVIPathEventHandler AVIPath;
+        public virtual extern event _DEvrinoViewerEvents_LBtnDownEventHandler LBtnDown;
+        public virtual extern event _DEvrinoViewerEvents_ConnStatusEventHandler ConnStatus;
+        public virtual extern event _DEvrinoViewerEvents_RxVideoFrameEventHandler RxVideoFrame;
+        public virtual extern event _DEvrinoViewerEvents_RxAudioFrameEventHandler RxAudioFrame;
     }
 }
