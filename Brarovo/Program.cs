@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using Brarovo.Data;
 
@@ -18,7 +20,15 @@ namespace Brarovo
             DeliveryEntitiesRegistry.RegisterClasses();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm());
+            using (var phoneHosting = new PhoneHostingService(Process.GetCurrentProcess().Id))
+            {
+                var mainForm = new MainForm();
+                var phonePanel = new PhonePanel(phoneHosting) { Dock = DockStyle.Right };
+                mainForm.Controls.Add(phonePanel);
+                phoneHosting.StartHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Softphone"));
+                Application.Run(mainForm);
+                phonePanel.Shutdown();
+            }
         }
     }
 }

@@ -164,7 +164,7 @@ namespace Brarovo.Softphone.Host
                 .Select(call => new IncomingPhoneCall(
                     this,
                     call.Number,
-                    processOutputWriter.StopRingtone))
+                    processOutputWriter.StopRingtone) { Party = call.Name })
                 .Where(call => call != null)
                 .Subscribe(incomingCallsSubject);
         }

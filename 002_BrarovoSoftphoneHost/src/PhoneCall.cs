@@ -77,7 +77,7 @@ namespace Brarovo.Softphone.Host
 
         #region Properties
 
-        public string Party { get; }
+        public string Party { get; set; }
 
         public string UserName { get; }
 

@@ -18,6 +18,11 @@ namespace Brarovo.Framework.Common
         {
             return values.Contains(value);
         }
+
+        public static bool NotIn<T>(this T value, params T[] values)
+        {
+            return !values.Contains(value);
+        }
     }
 
     public static class EnumerableExtensions
@@ -28,6 +33,11 @@ namespace Brarovo.Framework.Common
             {
                 action(item);
             }
+        }
+
+        public static string Join<T>(this IEnumerable<T> items, string separator, Func<T, string> selector)
+        {
+            return string.Join(separator, items.Select(selector));
         }
     }
 
