@@ -326,6 +326,24 @@ namespace Brarovo.Softphone.Host
             }
         }
 
+        internal void StopRingtone()
+        {
+            lock (syncObj)
+            {
+                audioDevices.StopRingtone();
+                log.Info("Stopped ringtone.");
+            }
+        }
+
+        internal void StopRingback()
+        {
+            lock (syncObj)
+            {
+                audioDevices.StopRingback();
+                log.Info("Stopped ringback.");
+            }
+        }
+
         /// <summary>
         /// Подключение звуковых устройств к вызову. Позволяет совершать звонки без проигрывания ringtones.
         /// </summary>
