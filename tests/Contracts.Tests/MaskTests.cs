@@ -1,3 +1,4 @@
+using System;
 using jalneLio.Service.Contracts.Front;
 using jalneLio.Service.Contracts.Front.Data;
 using Xunit;
@@ -11,6 +12,25 @@ namespace Contracts.Tests
         {
             Assert.Equal("12***67", Util.MaskExternalId("1234567", UserSearchScope.MagnetCard | UserSearchScope.Phone));
             Assert.Equal("1234567", Util.MaskExternalId("1234567", UserSearchScope.Phone));
+            Assert.Equal("12***67", Util.MaskExternalId("1234567", JalneLioExternalIdType.MagnetCard));
+            Assert.Equal("1234567", Util.MaskExternalId("1234567", JalneLioExternalIdType.Barcode));
+        }
+
+        [Fact]
+        public void MaskKeepsShortNumbersAndShowsAtMostFourAtEachEnd()
+        {
+            Assert.Equal("123", "123".Mask());
+            Assert.Equal("1**4", "1234".Mask());
+            Assert.Equal("0000****************************0000", Guid.Empty.ToString().Mask());
+            Assert.Throws<ArgumentNullException>(() => Util.Mask(null));
+        }
+
+        [Fact]
+        public void RequestsWrittenToLogsShowCardNumbersMasked()
+        {
+            var request = new JalneLioRequestInfo { CardExternalId = "7770001234567", CardExternalIdType = JalneLioExternalIdType.MagnetCard };
+            Assert.EndsWith("extId:777*******567, extIdType:MagnetCard", request.ToString());
+            Assert.Contains("externalId:777*******567,", new JalneLioExternalIdBindingRequest { ExternalId = "7770001234567" }.ToString());
         }
     }
 }
