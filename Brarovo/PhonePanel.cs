@@ -45,7 +45,7 @@ namespace Brarovo
             hangUpButton.Click += (s, e) => Run(() =>
             {
                 EndCall();
-                Show(() => callLabel.Text = "Call: hung up");
+                Post(() => callLabel.Text = "Call: hung up");
             });
             muteButton.Click += (s, e) => Run(() => phone.EnsureMicrophoneMuted(!muted));
             hostingService.Connected += OnHostConnected;
@@ -70,7 +70,7 @@ namespace Brarovo
             {
                 phone = host.Create(PhoneHostingService.ReadPhoneSettings());
                 phone.IncomingCalls.Subscribe(new RemotableObserver<IIncomingPhoneCall>(incoming => Follow(incoming, "From " + incoming.UserName + " " + incoming.Party)));
-                phone.MicrophoneMutedChanged.Subscribe(new RemotableObserver<bool>(value => Show(() =>
+                phone.MicrophoneMutedChanged.Subscribe(new RemotableObserver<bool>(value => Post(() =>
                 {
                     muted = value;
                     muteButton.Text = muted ? "Unmute" : "Mute";
@@ -82,14 +82,14 @@ namespace Brarovo
         private void Follow(IPhoneCall newCall, string party)
         {
             call = newCall;
-            Show(() =>
+            Post(() =>
             {
                 partyLabel.Text = party;
                 callLabel.Text = "Call: " + (newCall is IIncomingPhoneCall ? "ringing" : "placed");
             });
             newCall.StateChanges.Subscribe(new RemotableObserver<CallState>(state =>
             {
-                Show(() => callLabel.Text = "Call: " + state);
+                Post(() => callLabel.Text = "Call: " + state);
                 if (state == CallState.Disconnected)
                 {
                     Run(EndCall);
@@ -120,7 +120,7 @@ namespace Brarovo
                     error = e.Message;
                 }
                 var state = phone?.State;
-                Show(() =>
+                Post(() =>
                 {
                     phoneLabel.Text = "Phone: " + (state?.ToString() ?? "starting");
                     errorLabel.Text = error;
@@ -128,7 +128,7 @@ namespace Brarovo
             });
         }
 
-        private void Show(Action update)
+        private void Post(Action update)
         {
             if (IsHandleCreated)
             {
