@@ -22,6 +22,9 @@ namespace Brarovo.Licensing.Core {
         [EnumMember(Value = "2")]
         ConnectionsAndExpirations = 2,
 
+        [EnumMember(Value = "3")]
+        GetConnectionsCount = 3,
+
         [EnumMember(Value = "1000")]
         Edition = 1000,
 
@@ -32,6 +35,9 @@ namespace Brarovo.Licensing.Core {
         MaxRevenueForDemo = 1101,
 
         [EnumMember(Value = "1102")]
-        CheckRevenuePeriodForDemo = 1102
+        CheckRevenuePeriodForDemo = 1102,
+
+        [EnumMember(Value = "1200")]
+        RegionalFeatures = 1200
     }
 }

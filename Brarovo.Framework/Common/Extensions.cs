@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 
 namespace Brarovo.Framework.Common
 {
@@ -38,6 +39,93 @@ namespace Brarovo.Framework.Common
         public static string Join<T>(this IEnumerable<T> items, string separator, Func<T, string> selector)
         {
             return string.Join(separator, items.Select(selector));
+        }
+
+        public static string Join(this IEnumerable<string> items, string separator)
+        {
+            return string.Join(separator, items);
+        }
+
+        /// <summary>
+        /// Removes each of the items from the collection.
+        /// </summary>
+        public static void Remove<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items.ToList())
+            {
+                collection.Remove(item);
+            }
+        }
+    }
+
+    public static class GuidExtensions
+    {
+        public static bool IsEmpty(this Guid value)
+        {
+            return value == Guid.Empty;
+        }
+    }
+
+    public static class DictionaryExtensions
+    {
+        /// <summary>
+        /// The value of the key; when there is none, the factory's value, which is added under the key.
+        /// </summary>
+        public static TValue GetOrAdd<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, Func<TKey, TValue> factory)
+        {
+            TValue value;
+            if (!dictionary.TryGetValue(key, out value))
+            {
+                value = factory(key);
+                dictionary.Add(key, value);
+            }
+            return value;
+        }
+
+        public static TValue GetOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default(TValue))
+        {
+            TValue value;
+            return dictionary.TryGetValue(key, out value) ? value : defaultValue;
+        }
+    }
+
+    /// <summary>
+    /// Enters a lock for the span of a using block: the returned object exits it when disposed.
+    /// </summary>
+    public static class ReaderWriterLockSlimExtensions
+    {
+        public static IDisposable GetReadLock(this ReaderWriterLockSlim rwLock)
+        {
+            rwLock.EnterReadLock();
+            return new LockExit(rwLock.ExitReadLock);
+        }
+
+        public static IDisposable GetUpgradeableReadLock(this ReaderWriterLockSlim rwLock)
+        {
+            rwLock.EnterUpgradeableReadLock();
+            return new LockExit(rwLock.ExitUpgradeableReadLock);
+        }
+
+        public static IDisposable GetWriteLock(this ReaderWriterLockSlim rwLock)
+        {
+            rwLock.EnterWriteLock();
+            return new LockExit(rwLock.ExitWriteLock);
+        }
+
+        private sealed class LockExit : IDisposable
+        {
+            private Action exit;
+
+            public LockExit(Action exit)
+            {
+                this.exit = exit;
+            }
+
+            public void Dispose()
+            {
+                exit?.Invoke();
+                exit = null;
+            }
         }
     }
 

@@ -36,6 +36,17 @@ namespace Brarovo.Framework.Common
         }
     }
 
+    /// <summary>
+    /// Two values of any type, with value equality.
+    /// </summary>
+    public class Pair : Pair<object, object>
+    {
+        public Pair(object first, object second)
+            : base(first, second)
+        {
+        }
+    }
+
     public static class Tuples
     {
         public static Pair<TFirst, TSecond> Pair<TFirst, TSecond>(TFirst first, TSecond second)

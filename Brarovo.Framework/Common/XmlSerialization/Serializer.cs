@@ -41,6 +41,22 @@ namespace Brarovo.Framework.Common.XmlSerialization
         }
 
         /// <summary>
+        /// Reads a value from the text of the element that <see cref="ToXml"/> wrote; a text that can't be read
+        /// throws when throwOnError, else gives the default of T.
+        /// </summary>
+        public static T Deserialize<T>(string xml, bool throwOnError)
+        {
+            try
+            {
+                return (T)FromXml(XElement.Parse(xml), typeof(T));
+            }
+            catch (Exception) when (!throwOnError)
+            {
+                return default(T);
+            }
+        }
+
+        /// <summary>
         /// The instance fields of a type, those of its base classes first; events are left out.
         /// </summary>
         public static IEnumerable<FieldInfo> Fields(Type type)
