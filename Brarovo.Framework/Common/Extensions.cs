@@ -24,6 +24,11 @@ namespace Brarovo.Framework.Common
         {
             return !values.Contains(value);
         }
+
+        public static IEnumerable<T> AsSequence<T>(this T value)
+        {
+            yield return value;
+        }
     }
 
     public static class EnumerableExtensions
@@ -55,6 +60,27 @@ namespace Brarovo.Framework.Common
             {
                 collection.Remove(item);
             }
+        }
+
+        /// <summary>
+        /// All the items with the greatest key.
+        /// </summary>
+        public static IEnumerable<T> MaxBy<T, TKey>(this IEnumerable<T> items, Func<T, TKey> keySelector)
+        {
+            var list = items.ToList();
+            if (list.Count == 0)
+            {
+                return list;
+            }
+
+            var max = list.Max(keySelector);
+            return list.Where(item => Comparer<TKey>.Default.Compare(keySelector(item), max) == 0);
+        }
+
+        public static IEnumerable<T> SkipLast<T>(this IEnumerable<T> items, int count)
+        {
+            var list = items.ToList();
+            return list.Take(Math.Max(0, list.Count - count));
         }
     }
 

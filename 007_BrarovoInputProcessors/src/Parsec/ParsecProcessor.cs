@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 
-using PRx08Library;
-
 using Brarovo.Framework.Common;
 using Brarovo.Framework.Common.CardProcessor;
 

@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 using System.Threading;
 
-using PRx08Library;
-
 using Brarovo.Framework.Common;
 
 using log4net;

@@ -61,7 +61,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
 			if (!UiDispatcher.CheckAccess())
 				throw new InvalidOperationException("DispatchWindow must be created in UI thread.");
 
-			CreateHandle(new CreateParams());
+			CreateHandle(new CreateParams { Caption = string.Empty });
 
 			var rawInput = new[]
 			{

@@ -172,7 +172,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
 				InputProcessorsLocalResources.TerminalServerKeyboard, ConnectionPortType.RemoteTerminal);
 		}
 
-		public nint Handle { get; }
+		public IntPtr Handle { get; }
 		public string HardwareId { get; }
 		public string OldHardwareId { get; internal set; }
 

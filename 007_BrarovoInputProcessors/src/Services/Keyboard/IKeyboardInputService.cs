@@ -13,7 +13,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.Common.CardProcessor;
-using Brarovo.Framework.Windows.WinApi;
+using static Brarovo.Framework.Windows.WinApi;
 
 namespace Brarovo.Input.Processors.Services.Keyboard
 {

@@ -1,5 +1,5 @@
 using Brarovo.Framework.Common.CardProcessor;
-using Brarovo.Framework.Windows.WinApi;
+using static Brarovo.Framework.Windows.WinApi;
 
 namespace Brarovo.Input.Processors.Services.Keyboard
 {

@@ -13,8 +13,7 @@ using Brarovo.Framework.Common.Barcodes;
 using Brarovo.Framework.Common.CardProcessor;
 using Brarovo.Framework.Common.Log;
 using Brarovo.Framework.Windows;
-using Brarovo.Framework.Windows.WinApi;
-using Brarovo.Input.Processors.Services.Dialogs;
+using static Brarovo.Framework.Windows.WinApi;
 using Brarovo.Front.Localization.Resources;
 
 // ReSharper disable ObjectCreationAsStatement
@@ -845,7 +844,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
 
             searchMode = value;
 
-            if (value == ReaderDeviceSearchMode.None)
+            if (value == ReaderDeviceSearchMode.Off)
             {
                 Unsubscribe();
             }
@@ -1523,7 +1522,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
 
             lock (gate)
             {
-                if (SearchMode == ReaderDeviceSearchMode.None)
+                if (SearchMode == ReaderDeviceSearchMode.Off)
                 {
                     return;
                 }
@@ -1590,7 +1589,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
 
         private void ProcessRawInputReceivedSignal(RawInputItem input)
         {
-            if (SearchMode == ReaderDeviceSearchMode.None)
+            if (SearchMode == ReaderDeviceSearchMode.Off)
             {
                 return;
             }

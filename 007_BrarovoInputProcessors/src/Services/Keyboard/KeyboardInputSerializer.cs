@@ -362,7 +362,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
             return source.Replace("\\\\", "\\").Replace("\\[", "[").Replace("\\]", "]");
         }
 
-        public static bool IsNotEmpty(ITranslatedInput input) => input.CharCode != default(char) ||
+        public static bool IsNotEmpty(this ITranslatedInput input) => input.CharCode != default(char) ||
                                                                  !string.IsNullOrEmpty(input.MaskedChar);
 
         private static bool InputEqual(TranslatedInput first, TranslatedInput second) =>
