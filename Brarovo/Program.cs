@@ -18,6 +18,7 @@ namespace Brarovo
             // BrarovoServerAddress in App.config.
             DeliveryServiceClientFactory.Register();
             DeliveryEntitiesRegistry.RegisterClasses();
+            log4net.Config.BasicConfigurator.Configure();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             using (var phoneHosting = new PhoneHostingService(Process.GetCurrentProcess().Id))
@@ -25,9 +26,12 @@ namespace Brarovo
                 var mainForm = new MainForm();
                 var phonePanel = new PhonePanel(phoneHosting) { Dock = DockStyle.Right };
                 mainForm.Controls.Add(phonePanel);
+                mainForm.Controls.Add(CardReaders.CreateStatusStrip());
+                CardReaders.Start();
                 phoneHosting.StartHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Softphone"));
                 Application.Run(mainForm);
                 phonePanel.Shutdown();
+                CardReaders.Stop();
             }
         }
     }

@@ -124,8 +124,8 @@ namespace Brarovo.Input.Processors
 
                     if ((fIndex = rawData.IndexOf("#F")) != -1)
                     {
-                        fIndex = fIndex + 4;
-                        var postFIndex = rawData.IndexOf('#', fIndex + 1);
+                        fIndex = fIndex + 6;
+                        var postFIndex = rawData.IndexOfAny(new[] { '#', '/' }, fIndex);
                         track = rawData.Substring(fIndex, (postFIndex != -1 ? postFIndex : rawData.Length) - fIndex);
                     }
                 }

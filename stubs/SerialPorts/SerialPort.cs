@@ -41,6 +41,8 @@ namespace Brarovo.Input.Processors
 
         public new event SerialDataReceivedEventHandler DataReceived;
 
+        public new bool DiscardNull { get; set; }
+
         public new bool IsOpen => stream != null;
 
         public new int BytesToRead
@@ -167,7 +169,7 @@ namespace Brarovo.Input.Processors
 
                     lock (received)
                     {
-                        received.AddRange(buffer.Take(count));
+                        received.AddRange(buffer.Take(count).Where(b => b != 0 || !DiscardNull));
                         Monitor.PulseAll(received);
                     }
                     DataReceived?.Invoke(this, (SerialDataReceivedEventArgs)ArgsConstructor.Invoke(new object[] { SerialData.Chars }));

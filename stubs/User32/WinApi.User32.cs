@@ -5,7 +5,9 @@
  * WM_KEYDOWN/WM_KEYUP to the focused window. Messages go through Mono's own message queue
  * (System.Windows.Forms.XplatUI). SendInput replays keys the same way, marked as injected; SetTimer
  * posts WM_TIMER; the keyboard state is Mono's own table, which its key message translation reads,
- * and which a message filter keeps up to date as key messages come, as Windows does. Keys come from AddKeyboardDevice,
+ * and which a message filter keeps up to date as key messages come, as Windows does. The filter also
+ * puts the Windows scan code into the key messages that Mono makes from X keyboard events (they
+ * carry the X key code), so that the X keyboard is a keyboard of its own, as a remote desktop's is. Keys come from AddKeyboardDevice,
  * SendKey and TypeText (a reader or scanner typing its data), used by the tests and the example.
  * Mono may deliver messages posted from another thread out of order, so the raw inputs wait in one
  * queue: each WM_INPUT takes the oldest, and its key message is posted when it is taken.
@@ -33,13 +35,11 @@ namespace Brarovo.Framework.Windows
         private static readonly Queue<NativeRawInput> Inputs = new Queue<NativeRawInput>();
         private static readonly Dictionary<Tuple<IntPtr, IntPtr>, System.Threading.Timer> Timers = new Dictionary<Tuple<IntPtr, IntPtr>, System.Threading.Timer>();
         private static readonly Type XplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-        private static readonly Lazy<byte[]> KeyboardStateTable = new Lazy<byte[]>(() =>
-        {
-            var keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
-                ?.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
-            return keyboard?.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(keyboard) as byte[]
-                ?? new byte[256];
-        });
+        private const long PostedKeyFlag = 1L << 25;
+        private static readonly Lazy<object> X11Keyboard = new Lazy<object>(() => typeof(Control).Assembly
+            .GetType("System.Windows.Forms.XplatUIX11")?.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null));
+        private static readonly Lazy<byte[]> KeyboardStateTable = new Lazy<byte[]>(() => X11KeyboardField("key_state_table") as byte[] ?? new byte[256]);
+        private static readonly Lazy<int[]> ScanCodes = new Lazy<int[]>(() => X11KeyboardField("keyc2scan") as int[]);
         private static long nextHandle = 0x100;
         private static IntPtr rawInputTarget;
 
@@ -151,7 +151,7 @@ namespace Brarovo.Framework.Windows
             }
 
             var key = data.Data.Keyboard;
-            var lParam = 1L | (long)key.MakeCode << 16 | ((key.Flags & RawInputScanCodeFlags.E0) != 0 ? 1L << 24 : 0) |
+            var lParam = 1L | PostedKeyFlag | (long)key.MakeCode << 16 | ((key.Flags & RawInputScanCodeFlags.E0) != 0 ? 1L << 24 : 0) |
                 ((key.Flags & RawInputScanCodeFlags.Break) != 0 ? 3L << 30 : 0);
             Post(GetFocus(), (int)key.Message, new IntPtr((int)key.VKey), new IntPtr((int)lParam));
             return size;
@@ -319,12 +319,25 @@ namespace Brarovo.Framework.Windows
             post.Invoke(null, new[] { window, msg, wParam, lParam });
         }
     
+        private static object X11KeyboardField(string name)
+        {
+            return X11Keyboard.Value?.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(X11Keyboard.Value);
+        }
+
         private sealed class KeyStateFilter : IMessageFilter
         {
             public bool PreFilterMessage(ref Message m)
             {
                 if (m.Msg == (int)WindowMessages.KeyDown || m.Msg == (int)WindowMessages.KeyUp)
                 {
+                    var lParam = m.LParam.ToInt64();
+                    var scanCodes = ScanCodes.Value;
+                    var keyCode = (int)(lParam >> 16) & 0xFF;
+                    if ((lParam & PostedKeyFlag) == 0 && scanCodes != null && keyCode < scanCodes.Length)
+                    {
+                        m.LParam = new IntPtr((int)(lParam & ~0xFF0000L | (long)(scanCodes[keyCode] & 0xFF) << 16));
+                    }
+
                     var virtualKey = (int)m.WParam & 0xFF;
                     var state = KeyboardStateTable.Value;
                     state[virtualKey] = (byte)(m.Msg == (int)WindowMessages.KeyDown ? state[virtualKey] | 0x80 : state[virtualKey] & 0x7F);
