@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Brarovo.Data;
+using Brarovo.Licensing.Client;
 
 namespace Brarovo
 {
@@ -24,6 +25,15 @@ namespace Brarovo
             using (var phoneHosting = new PhoneHostingService(Process.GetCurrentProcess().Id))
             {
                 var mainForm = new MainForm();
+                // The licence client of 021 over its cache folder (License/, empty at first), with the server's
+                // licence service as its main service; the panel shows what it reports.
+                LicensePanel licensePanel = null;
+                var licenseService = new MainLicenseServiceClient();
+                var licenseClient = LicenseServiceClient.CreateFileCached(
+                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "License"), client => licensePanel?.ShowState());
+                licenseClient.SetMainLicenseService(licenseService);
+                licensePanel = new LicensePanel(licenseClient, licenseService) { Dock = DockStyle.Left };
+                mainForm.Controls.Add(licensePanel);
                 var phonePanel = new PhonePanel(phoneHosting) { Dock = DockStyle.Right };
                 mainForm.Controls.Add(phonePanel);
                 mainForm.Controls.Add(CardReaders.CreateStatusStrip());
@@ -32,6 +42,7 @@ namespace Brarovo
                 Application.Run(mainForm);
                 phonePanel.Shutdown();
                 CardReaders.Stop();
+                licenseClient.TryReleaseObtainedConnections();
             }
         }
     }
