@@ -1,7 +1,8 @@
 /*
  * Stand-in for GemCard, the PC/SC (winscard) wrapper, with virtual readers and cards: each file in
  * $BRAROVO_DEVICES/pcsc/ (default ./devices) is a reader named after the file, and a card lies on
- * it while the file holds the card's UID in hex. The card answers the PC/SC GET DATA command for
+ * it while the file holds the card's UID in hex. Without that folder there is no PC/SC service:
+ * CardNative can't be created. The card answers the PC/SC GET DATA command for
  * its UID (FF CA 00 00 Le) as a contactless reader does: the UID with 90 00 when Le is 0 or the
  * UID's length, else 6C and the right length.
  */
@@ -99,6 +100,14 @@ namespace GemCard
         private byte[] connectedUid;
         private Timer eventsTimer;
 
+        public CardNative()
+        {
+            if (!Directory.Exists(ReadersFolder))
+            {
+                throw new Exception("The PC/SC service is not available");
+            }
+        }
+
         public event CardInsertedEventHandler OnCardInserted;
 
         public event CardRemovedEventHandler OnCardRemoved;
@@ -108,7 +117,7 @@ namespace GemCard
 
         public string[] ListReaders()
         {
-            return Directory.Exists(ReadersFolder) ? Directory.GetFiles(ReadersFolder).Select(Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
+            return Directory.GetFiles(ReadersFolder).Select(Path.GetFileName).OrderBy(n => n).ToArray();
         }
 
         public void Connect(string reader, SHARE share, PROTOCOL protocol)
