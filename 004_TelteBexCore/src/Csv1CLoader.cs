@@ -39,17 +39,18 @@ namespace TelteBex.Core
 		public List< ExportDocumentRecordWrapper > GetDocuments( bool useEmployeeTimeAccounting, IWorkerState bw )
 		{
 			var result = new List< ExportDocumentRecordWrapper >();
+			var exportTypes = new List< ExternalDocumentType >( ExportTypes );
 
-			if( ExportTypes.Contains( ExternalDocumentType.EMPLOYEE_TIME_ACCOUNTING ) && useEmployeeTimeAccounting )
+			if( exportTypes.Contains( ExternalDocumentType.EMPLOYEE_TIME_ACCOUNTING ) && useEmployeeTimeAccounting )
 			{
 				result.AddRange(
 					Load1CDocuments( DateInterval, new List< ExternalDocumentType > { ExternalDocumentType.EMPLOYEE_TIME_ACCOUNTING }, bw ) );
-				ExportTypes.Remove( ExternalDocumentType.EMPLOYEE_TIME_ACCOUNTING );
+				exportTypes.Remove( ExternalDocumentType.EMPLOYEE_TIME_ACCOUNTING );
 			}
 
-			if( ExportTypes.Count > 0 )
+			if( exportTypes.Count > 0 )
 			{
-				result.AddRange( Load1CDocuments( DateInterval, ExportTypes, bw ) );
+				result.AddRange( Load1CDocuments( DateInterval, exportTypes, bw ) );
 			}
 
 			return result;

@@ -23,5 +23,10 @@ namespace Brarovo.Data
 		{
 			get { return name; }
 		}
+
+		public string NameLocal
+		{
+			get { return name; }
+		}
 	}
 }

@@ -6,6 +6,7 @@
  * field=value pairs, all separated by ';'. Fields are named as the class
  * declares them (those of its base classes too, such as id). A field holding an entity takes that
  * entity's id; a list field takes ids separated by ','; any line may name entities of lines below it.
+ * A field of a type whose values are its static fields (ExternalDocumentType) takes the value's name.
  * Fields left out keep their initial value. Lines "Setting; name=value" give the services settings.
  * Empty lines and lines starting with '#' are skipped.
  */
@@ -105,8 +106,11 @@ namespace BrarovoServer
                 {
                     var field = fields.First(f => f.Name == pair[0]);
                     var text = pair[1];
+                    var staticValue = field.FieldType.GetField(text, BindingFlags.Public | BindingFlags.Static);
                     if (Serializer.IsSimple(Nullable.GetUnderlyingType(field.FieldType) ?? field.FieldType))
                         field.SetValue(entity, Serializer.ParseText(text, field.FieldType));
+                    else if (staticValue != null)
+                        field.SetValue(entity, staticValue.GetValue(null));
                     else
                         links.Add(() => Link(entity, field, text));
                 }

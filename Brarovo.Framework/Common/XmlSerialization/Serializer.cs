@@ -67,6 +67,21 @@ namespace Brarovo.Framework.Common.XmlSerialization
                     .Where(f => !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType)));
         }
 
+        /// <summary>
+        /// Copies into the target the value of each field of the source that the target has under the same
+        /// name with a type that takes the value; the target's other fields keep theirs.
+        /// </summary>
+        public static void FieldsCopy(object source, object target)
+        {
+            var targetFields = Fields(target.GetType()).GroupBy(f => f.Name).ToDictionary(g => g.Key, g => g.Last());
+            foreach (var field in Fields(source.GetType()))
+            {
+                FieldInfo targetField;
+                if (targetFields.TryGetValue(field.Name, out targetField) && targetField.FieldType.IsAssignableFrom(field.FieldType))
+                    targetField.SetValue(target, field.GetValue(source));
+            }
+        }
+
         public static object CreateObject(Type type)
         {
             return type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null

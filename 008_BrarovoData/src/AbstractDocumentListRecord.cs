@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using Brarovo.Framework.Data;
+
+namespace Brarovo.Data
+{
+	/// <summary>
+	/// A row of the list of the store's documents; its id is the document's.
+	/// </summary>
+	public abstract class AbstractDocumentListRecord : Entity
+	{
+		private DocumentType type;
+		private string number;
+		private DateTime? date;
+		private DateTime? dateCreated;
+		private DateTime? dateModified;
+		private bool processed;
+		private string comment;
+		private string departmentsString;
+		private List<Store> storesList = new List<Store>();
+
+		public Guid? DocumentID
+		{
+			get { return Id; }
+		}
+
+		public DocumentType Type
+		{
+			get { return type; }
+		}
+
+		public string Number
+		{
+			get { return number; }
+		}
+
+		public DateTime? Date
+		{
+			get { return date; }
+		}
+
+		public DateTime? DateCreated
+		{
+			get { return dateCreated; }
+		}
+
+		public DateTime? DateModified
+		{
+			get { return dateModified; }
+		}
+
+		public bool Processed
+		{
+			get { return processed; }
+		}
+
+		public string Comment
+		{
+			get { return comment; }
+		}
+
+		public string DepartmentsString
+		{
+			get { return departmentsString; }
+		}
+
+		public IEnumerable<Store> StoresList
+		{
+			get { return storesList; }
+		}
+	}
+
+	/// <summary>
+	/// A row of a document that moves goods with sums: from a store, to a store, with a counteragent.
+	/// </summary>
+	public class AccountingDocumentListRecord : AbstractDocumentListRecord
+	{
+		private decimal? sum;
+		private decimal? ndsSum;
+		private User counteragent;
+		private Store storeFrom;
+		private Store storeTo;
+
+		public decimal? Sum
+		{
+			get { return sum; }
+		}
+
+		public decimal? NDSSum
+		{
+			get { return ndsSum; }
+		}
+
+		public decimal? SumWithoutNds
+		{
+			get { return sum - ndsSum; }
+		}
+
+		public User Counteragent
+		{
+			get { return counteragent; }
+		}
+
+		public Store StoreFrom
+		{
+			get { return storeFrom; }
+		}
+
+		public Store StoreTo
+		{
+			get { return storeTo; }
+		}
+	}
+
+	public class IncomingInvoiceListRecord : AccountingDocumentListRecord
+	{
+	}
+
+	public class InventoryDocumentListRecord : AccountingDocumentListRecord
+	{
+	}
+
+	/// <summary>
+	/// A row of an outgoing document, sold from its sales store.
+	/// </summary>
+	public class OutgoingDocumentListRecord : AccountingDocumentListRecord
+	{
+		private Store salesStore;
+
+		public Store SalesStore
+		{
+			get { return salesStore; }
+		}
+	}
+}
