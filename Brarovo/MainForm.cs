@@ -1,4 +1,6 @@
 using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.Framework.Data;
 
 namespace Brarovo
 {
@@ -19,6 +21,7 @@ namespace Brarovo
             var file = new ToolStripMenuItem("File");
             file.DropDownItems.Add("Exit", null, (s, e) => Close());
             menu.Items.Add(file);
+            menu.Items.Add(new ToolStripMenuItem("Export to 1C", null, (s, e) => new Export1CForm(EntityManager.INSTANCE.GetAll<Store>()) { MdiParent = this }.Show()));
             Controls.Add(menu);
         }
     }
