@@ -34,9 +34,10 @@ namespace Brarovo.Data
 	/// <summary>
 	/// A department (restaurant) of the company.
 	/// </summary>
-	public class DepartmentEntity : CachedEntity
+	public class DepartmentEntity : CachedEntity, IDeletable
 	{
 		private string name;
+		private bool deleted;
 
 		protected DepartmentEntity()
 		{
@@ -45,6 +46,16 @@ namespace Brarovo.Data
 		public string NameLocal
 		{
 			get { return name; }
+		}
+
+		public bool Deleted
+		{
+			get { return deleted; }
+		}
+
+		public override string ToString()
+		{
+			return name;
 		}
 	}
 }

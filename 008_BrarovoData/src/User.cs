@@ -9,6 +9,7 @@ namespace Brarovo.Data
 	public class User : CachedEntity
 	{
 		private string name;
+		private bool representsFranchiseConnectionGroup;
 
 		protected User()
 		{
@@ -27,6 +28,14 @@ namespace Brarovo.Data
 		public string NameLocal
 		{
 			get { return name; }
+		}
+
+		/// <summary>
+		/// Whether this supplier stands for a franchise connection group of another office.
+		/// </summary>
+		public bool RepresentsFranchiseConnectionGroup
+		{
+			get { return representsFranchiseConnectionGroup; }
 		}
 	}
 }

@@ -155,6 +155,39 @@ namespace Brarovo.Framework.Common
         }
     }
 
+    public static class SequenceExtensions
+    {
+        public static IEnumerable<T> AsSequence<T>(this T item)
+        {
+            yield return item;
+        }
+
+        public static string Join(this IEnumerable<string> items, string separator)
+        {
+            return string.Join(separator, items);
+        }
+    }
+
+    public static class CollectionExtensions
+    {
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                collection.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Makes the collection hold the given items and no others.
+        /// </summary>
+        public static void Set<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            collection.Clear();
+            collection.AddRange(items);
+        }
+    }
+
     public static class HexStringHelper
     {
         public static string ToHexString(this byte[] data)

@@ -104,6 +104,21 @@ namespace Brarovo.Framework.Data
     /// </summary>
     public class EntitiesUpdateItem
     {
+        private CachedEntity entity;
+
+        protected EntitiesUpdateItem()
+        {
+        }
+
+        public EntitiesUpdateItem(CachedEntity entity)
+        {
+            this.entity = entity;
+        }
+
+        public CachedEntity Entity
+        {
+            get { return entity; }
+        }
     }
 
     /// <summary>
@@ -111,5 +126,38 @@ namespace Brarovo.Framework.Data
     /// </summary>
     public class EntitiesUpdate
     {
+        private int revision;
+        private List<EntitiesUpdateItem> items = new List<EntitiesUpdateItem>();
+
+        protected EntitiesUpdate()
+        {
+        }
+
+        public EntitiesUpdate(int revision, IEnumerable<EntitiesUpdateItem> items)
+        {
+            this.revision = revision;
+            this.items.AddRange(items);
+        }
+
+        /// <summary>
+        /// The server's revision that the update brings the cache to.
+        /// </summary>
+        public int Revision
+        {
+            get { return revision; }
+        }
+
+        public List<EntitiesUpdateItem> Items
+        {
+            get { return items; }
+        }
+    }
+
+    /// <summary>
+    /// An entity that is marked deleted rather than removed.
+    /// </summary>
+    public interface IDeletable
+    {
+        bool Deleted { get; }
     }
 }

@@ -1,27 +1,113 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Data;
 
 namespace Brarovo.Framework.Data
 {
+    public enum EntityEventType
+    {
+        INSERT,
+        UPDATE,
+        DELETE
+    }
+
+    public delegate void EntityEventHandler(CachedEntity entity, EntityEventType eventType);
+
     /// <summary>
-    /// The client's cache of the entities that the server keeps, read from the server's "entities" service
-    /// when it is first asked.
+    /// The client's cache of the server's entities, filled from the server's "entities" service when it is
+    /// first asked. Refresh asks the server for what changed since the cache's revision and takes it in,
+    /// raising EntityChanged for each entity. The program may set INSTANCE to a manager of its own kind.
     /// </summary>
     public class EntityManager
     {
-        public static readonly EntityManager INSTANCE = new EntityManager();
+        private readonly Dictionary<Guid, CachedEntity> entities = new Dictionary<Guid, CachedEntity>();
+        private readonly RemoteMethodCaller getEntitiesUpdateCaller;
+        private bool loaded;
 
-        private readonly RemoteMethodCaller getAllCaller = new RemoteMethodCaller("entities", "getAll");
-        private List<CachedEntity> entities;
-
-        public IList<T> GetAll<T>()
+        public EntityManager()
         {
-            if (entities == null)
+            getEntitiesUpdateCaller = new RemoteMethodCaller("entities", "getEntitiesUpdate");
+            getEntitiesUpdateCaller.AddArg("fromRevision", typeof(int));
+        }
+
+        private static EntityManager instance = new EntityManager();
+
+        public static EntityManager INSTANCE
+        {
+            get { return instance; }
+            set { instance = value; }
+        }
+
+        public event EntityEventHandler EntityChanged;
+
+        /// <summary>
+        /// The server's revision that the cache holds.
+        /// </summary>
+        public int Revision { get; protected set; }
+
+        public T Get<T>(Guid id) where T : class
+        {
+            EnsureLoaded();
+            lock (entities)
             {
-                entities = getAllCaller.CreateCall<List<CachedEntity>>().CallSync();
+                CachedEntity entity;
+                return entities.TryGetValue(id, out entity) ? entity as T : null;
             }
-            return entities.OfType<T>().ToList();
+        }
+
+        public List<T> GetAll<T>()
+        {
+            EnsureLoaded();
+            lock (entities)
+            {
+                return entities.Values.OfType<T>().ToList();
+            }
+        }
+
+        /// <summary>
+        /// The only entity of its type (such as the settings of the whole restaurant), or null.
+        /// </summary>
+        public T GetSingleton<T>() where T : class
+        {
+            return GetAll<T>().FirstOrDefault();
+        }
+
+        public IEnumerable<T> GetAllNotDeleted<T>(Func<T, bool> predicate = null)
+        {
+            return GetAll<T>().Where(entity => !(entity is IDeletable && ((IDeletable)entity).Deleted) && (predicate == null || predicate(entity)));
+        }
+
+        private void EnsureLoaded()
+        {
+            if (!loaded)
+                Refresh();
+        }
+
+        public void Refresh()
+        {
+            Update(getEntitiesUpdateCaller.CreateCall<EntitiesUpdate>(Revision).CallSync());
+        }
+
+        public virtual void Update(EntitiesUpdate update)
+        {
+            loaded = true;
+            var changes = new List<KeyValuePair<CachedEntity, EntityEventType>>();
+            lock (entities)
+            {
+                foreach (var item in update.Items)
+                {
+                    var known = entities.ContainsKey(item.Entity.Id);
+                    entities[item.Entity.Id] = item.Entity;
+                    changes.Add(new KeyValuePair<CachedEntity, EntityEventType>(item.Entity, known ? EntityEventType.UPDATE : EntityEventType.INSERT));
+                }
+                Revision = Math.Max(Revision, update.Revision);
+            }
+            foreach (var change in changes)
+            {
+                if (EntityChanged != null)
+                    EntityChanged(change.Key, change.Value);
+            }
         }
     }
 }

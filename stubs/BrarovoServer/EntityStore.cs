@@ -77,6 +77,11 @@ namespace BrarovoServer
             return settings.TryGetValue(name, out value) ? value : null;
         }
 
+        public void SetSetting(string name, string value)
+        {
+            settings[name] = value;
+        }
+
         public void AddEvent(string text)
         {
             Console.WriteLine("  event: " + text);
@@ -128,11 +133,12 @@ namespace BrarovoServer
                 field.SetValue(entity, entities[new Guid(ids)]);
                 return;
             }
-            var list = (IList)(field.GetValue(entity)
-                ?? Activator.CreateInstance(typeof(List<>).MakeGenericType(Serializer.ArgumentsOf(field.FieldType, typeof(IEnumerable<>)))));
+            var list = field.GetValue(entity)
+                ?? Activator.CreateInstance(typeof(List<>).MakeGenericType(Serializer.ArgumentsOf(field.FieldType, typeof(IEnumerable<>))));
+            var add = list.GetType().GetMethod("Add");
             foreach (var id in ids.Split(','))
             {
-                list.Add(entities[new Guid(id.Trim())]);
+                add.Invoke(list, new object[] { entities[new Guid(id.Trim())] });
             }
             field.SetValue(entity, list);
         }

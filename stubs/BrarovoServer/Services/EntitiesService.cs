@@ -1,7 +1,7 @@
 /*
- * Stands in for the server's "entities" service, from which the clients' EntityManager fills its cache.
+ * Stands in for the server's "entities" service (client: Brarovo.Framework's EntityManager): the entities
+ * that the clients cache, as they changed since a revision.
  */
-using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Framework.Data;
 
@@ -17,12 +17,11 @@ namespace BrarovoServer.Services
             this.store = store;
         }
 
-        /// <summary>
-        /// All the entities that the clients keep in their cache.
-        /// </summary>
-        public List<CachedEntity> GetAll()
+        public EntitiesUpdate GetEntitiesUpdate(int fromRevision)
         {
-            return store.All<CachedEntity>().ToList();
+            return new EntitiesUpdate(store.Revision, store.All<CachedEntity>()
+                .Where(entity => store.RevisionOf(entity.Id) > fromRevision)
+                .Select(entity => new EntitiesUpdateItem(entity)));
         }
     }
 }

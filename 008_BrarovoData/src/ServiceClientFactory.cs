@@ -1,0 +1,24 @@
+using System;
+
+namespace Brarovo.Data
+{
+	/// <summary>
+	/// The back office's service clients, one instance of each, over the service transport
+	/// (RemoteMethodCaller). A part that needs a service adds its client here: a Lazy field and a property.
+	/// </summary>
+	public static partial class ServiceClientFactory
+	{
+		private static readonly Lazy<IBrarovoSetupService> brarovoSetupService = new Lazy<IBrarovoSetupService>(() => new BrarovoSetupService());
+		private static readonly Lazy<IDBMaintenanceService> dbMaintenanceService = new Lazy<IDBMaintenanceService>(() => new DBMaintenanceService());
+		private static readonly Lazy<IFranchiseService> franchiseService = new Lazy<IFranchiseService>(() => new FranchiseService());
+		private static readonly Lazy<ISystemService> systemService = new Lazy<ISystemService>(() => new SystemService());
+
+		public static IBrarovoSetupService BrarovoSetupService { get { return brarovoSetupService.Value; } }
+
+		public static IDBMaintenanceService DBMaintenanceService { get { return dbMaintenanceService.Value; } }
+
+		public static IFranchiseService FranchiseService { get { return franchiseService.Value; } }
+
+		public static ISystemService SystemService { get { return systemService.Value; } }
+	}
+}
