@@ -5,7 +5,6 @@ namespace Brarovo.Data
 {
 	public enum SystemEventType
 	{
-		SERVER_STARTED,
 		USER_LOGGED_IN,
 		SETTINGS_CHANGED,
 		BACKUP_DONE,

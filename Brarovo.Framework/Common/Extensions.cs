@@ -155,19 +155,6 @@ namespace Brarovo.Framework.Common
         }
     }
 
-    public static class SequenceExtensions
-    {
-        public static IEnumerable<T> AsSequence<T>(this T item)
-        {
-            yield return item;
-        }
-
-        public static string Join(this IEnumerable<string> items, string separator)
-        {
-            return string.Join(separator, items);
-        }
-    }
-
     public static class CollectionExtensions
     {
         public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)

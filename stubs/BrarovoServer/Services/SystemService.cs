@@ -17,7 +17,6 @@ namespace BrarovoServer.Services
         public SystemService(EntityStore store)
         {
             this.store = store;
-            Log(store, SystemEventType.SERVER_STARTED, "The server started");
         }
 
         internal static void Log(EntityStore store, SystemEventType type, string description)
