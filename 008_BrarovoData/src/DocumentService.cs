@@ -25,13 +25,4 @@ namespace Brarovo.Data {
             return getIncomingDocumentsRecordsByIdsCaller.CreateCall<List<AbstractDocumentListRecord>>(new object[]{documentType, ids});
         }
     }
-
-    /// <summary>
-    /// The clients of the back-office server's services.
-    /// </summary>
-    public static class ServiceClientFactory {
-        private static readonly Lazy<IDocumentService> documentService = new Lazy<IDocumentService>(() => new DocumentService());
-
-        public static IDocumentService DocumentService { get { return documentService.Value; } }
-    }
 }

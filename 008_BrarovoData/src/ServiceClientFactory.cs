@@ -8,10 +8,13 @@ namespace Brarovo.Data
 	/// </summary>
 	public static partial class ServiceClientFactory
 	{
+		private static readonly Lazy<IDocumentService> documentService = new Lazy<IDocumentService>(() => new DocumentService());
 		private static readonly Lazy<IBrarovoSetupService> brarovoSetupService = new Lazy<IBrarovoSetupService>(() => new BrarovoSetupService());
 		private static readonly Lazy<IDBMaintenanceService> dbMaintenanceService = new Lazy<IDBMaintenanceService>(() => new DBMaintenanceService());
 		private static readonly Lazy<IFranchiseService> franchiseService = new Lazy<IFranchiseService>(() => new FranchiseService());
 		private static readonly Lazy<ISystemService> systemService = new Lazy<ISystemService>(() => new SystemService());
+
+		public static IDocumentService DocumentService { get { return documentService.Value; } }
 
 		public static IBrarovoSetupService BrarovoSetupService { get { return brarovoSetupService.Value; } }
 
