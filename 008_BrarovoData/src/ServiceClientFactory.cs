@@ -13,6 +13,8 @@ namespace Brarovo.Data
 		private static readonly Lazy<IDBMaintenanceService> dbMaintenanceService = new Lazy<IDBMaintenanceService>(() => new DBMaintenanceService());
 		private static readonly Lazy<IFranchiseService> franchiseService = new Lazy<IFranchiseService>(() => new FranchiseService());
 		private static readonly Lazy<ISystemService> systemService = new Lazy<ISystemService>(() => new SystemService());
+		private static readonly Lazy<IUsersService> usersService = new Lazy<IUsersService>(() => new UsersService());
+		private static readonly Lazy<ICustomerService> customerService = new Lazy<ICustomerService>(() => new CustomerService());
 
 		public static IDocumentService DocumentService { get { return documentService.Value; } }
 
@@ -23,5 +25,9 @@ namespace Brarovo.Data
 		public static IFranchiseService FranchiseService { get { return franchiseService.Value; } }
 
 		public static ISystemService SystemService { get { return systemService.Value; } }
+
+		public static IUsersService UsersService { get { return usersService.Value; } }
+
+		public static ICustomerService CustomerService { get { return customerService.Value; } }
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Data;
+using Brarovo.Framework.Common.XmlSerialization;
 
 namespace Brarovo.Framework.Data
 {
@@ -73,9 +74,9 @@ namespace Brarovo.Framework.Data
             return GetAll<T>().FirstOrDefault();
         }
 
-        public IEnumerable<T> GetAllNotDeleted<T>(Func<T, bool> predicate = null)
+        public List<T> GetAllNotDeleted<T>(Func<T, bool> predicate = null)
         {
-            return GetAll<T>().Where(entity => !(entity is IDeletable && ((IDeletable)entity).Deleted) && (predicate == null || predicate(entity)));
+            return GetAll<T>().Where(entity => !(entity is IDeletable && ((IDeletable)entity).Deleted) && (predicate == null || predicate(entity))).ToList();
         }
 
         private void EnsureLoaded()
@@ -97,9 +98,16 @@ namespace Brarovo.Framework.Data
             {
                 foreach (var item in update.Items)
                 {
-                    var known = entities.ContainsKey(item.Entity.Id);
+                    // A known entity takes the new state in place, so that whoever holds it sees the change.
+                    CachedEntity known;
+                    if (entities.TryGetValue(item.Entity.Id, out known) && known.GetType() == item.Entity.GetType())
+                    {
+                        Serializer.FieldsCopy(item.Entity, known);
+                        changes.Add(new KeyValuePair<CachedEntity, EntityEventType>(known, EntityEventType.UPDATE));
+                        continue;
+                    }
                     entities[item.Entity.Id] = item.Entity;
-                    changes.Add(new KeyValuePair<CachedEntity, EntityEventType>(item.Entity, known ? EntityEventType.UPDATE : EntityEventType.INSERT));
+                    changes.Add(new KeyValuePair<CachedEntity, EntityEventType>(item.Entity, known != null ? EntityEventType.UPDATE : EntityEventType.INSERT));
                 }
                 Revision = Math.Max(Revision, update.Revision);
             }

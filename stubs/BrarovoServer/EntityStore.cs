@@ -7,6 +7,7 @@
  * declares them (those of its base classes too, such as id). A field holding an entity takes that
  * entity's id; a list field takes ids separated by ','; any line may name entities of lines below it.
  * A field of a type whose values are its static fields (ExternalDocumentType) takes the value's name.
+ * A field of an object that the entity holds (not an entity) is named by its path: card.slip=7780000000011.
  * Fields left out keep their initial value. Lines "Setting; name=value" give the services settings.
  * Empty lines and lines starting with '#' are skipped.
  */
@@ -106,18 +107,27 @@ namespace BrarovoServer
                     throw new InvalidDataException("Unknown entity type " + cells[0] + " in " + path);
                 }
                 var entity = (Entity)Serializer.CreateObject(type);
-                var fields = Serializer.Fields(type).ToList();
                 foreach (var pair in pairs)
                 {
-                    var field = fields.First(f => f.Name == pair[0]);
+                    // A field of an object that the entity holds is named by its path (card.slip).
+                    object target = entity;
+                    var names = pair[0].Split('.');
+                    var field = Serializer.Fields(type).First(f => f.Name == names[0]);
+                    for (var i = 1; i < names.Length; i++)
+                    {
+                        var inner = field.GetValue(target) ?? Serializer.CreateObject(field.FieldType);
+                        field.SetValue(target, inner);
+                        target = inner;
+                        field = Serializer.Fields(inner.GetType()).First(f => f.Name == names[i]);
+                    }
                     var text = pair[1];
                     var staticValue = field.FieldType.GetField(text, BindingFlags.Public | BindingFlags.Static);
                     if (Serializer.IsSimple(Nullable.GetUnderlyingType(field.FieldType) ?? field.FieldType))
-                        field.SetValue(entity, Serializer.ParseText(text, field.FieldType));
+                        field.SetValue(target, Serializer.ParseText(text, field.FieldType));
                     else if (staticValue != null)
-                        field.SetValue(entity, staticValue.GetValue(null));
+                        field.SetValue(target, staticValue.GetValue(null));
                     else
-                        links.Add(() => Link(entity, field, text));
+                        links.Add(() => Link(target, field, text));
                 }
                 entities[entity.Id] = entity;
                 revisions[entity.Id] = 1;
@@ -126,7 +136,7 @@ namespace BrarovoServer
             Revision = 1;
         }
 
-        private void Link(Entity entity, FieldInfo field, string ids)
+        private void Link(object entity, FieldInfo field, string ids)
         {
             if (!typeof(IEnumerable).IsAssignableFrom(field.FieldType))
             {

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress bars (DevExpress.XtraBars: BarManager, BarItem, PopupMenu): a popup menu shown
+// Stand-in for the DevExpress bars (DevExpress.XtraBars: BarManager, Bar, BarItem, PopupMenu): a popup menu shown
 // as a ContextMenuStrip of its items.
 using System;
 using System.Collections.Generic;
@@ -61,13 +61,74 @@ namespace DevExpress.XtraBars
     {
     }
 
+    public enum BarCanDockStyle
+    {
+        None,
+        Left,
+        Top,
+        Right,
+        Bottom,
+        Floating,
+        All
+    }
+
+    public enum BarDockStyle
+    {
+        None,
+        Left,
+        Top,
+        Right,
+        Bottom
+    }
+
+    public class BarOptions
+    {
+        public bool AllowQuickCustomization { get; set; }
+
+        public bool DrawDragBorder { get; set; }
+
+        public bool UseWholeRow { get; set; }
+    }
+
+    /// <summary>
+    /// A bar of a bar manager; the stand-in keeps its settings and shows nothing.
+    /// </summary>
+    public class Bar
+    {
+        public Bar()
+        {
+            OptionsBar = new BarOptions();
+        }
+
+        public string BarName { get; set; }
+
+        public string Text { get; set; }
+
+        public BarCanDockStyle CanDockStyle { get; set; }
+
+        public BarDockStyle DockStyle { get; set; }
+
+        public int DockCol { get; set; }
+
+        public int DockRow { get; set; }
+
+        public BarOptions OptionsBar { get; private set; }
+    }
+
+    public class Bars : List<Bar>
+    {
+    }
+
     public class BarManager : Component, ISupportInitialize
     {
         public BarManager()
         {
             DockControls = new BarDockControls();
             Items = new BarItems();
+            Bars = new Bars();
         }
+
+        public Bars Bars { get; private set; }
 
         public BarDockControls DockControls { get; private set; }
 

@@ -6,6 +6,17 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum StyleIndeterminate
+    {
+        Unchecked,
+        Checked,
+        Grayed,
+        Inactive
+    }
+}
+
 namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemCheckEdit : RepositoryItem
@@ -25,6 +36,8 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public bool AutoWidth { get; set; }
+
+        public StyleIndeterminate NullStyle { get; set; }
 
         public CheckStyles CheckStyle
         {

@@ -40,6 +40,11 @@ namespace DevExpress.XtraEditors.Controls
             return List.IndexOf(item);
         }
 
+        public bool Contains(object item)
+        {
+            return List.Contains(item);
+        }
+
         protected override void OnClearComplete()
         {
             OnChanged();
@@ -237,9 +242,31 @@ namespace DevExpress.XtraEditors
 
         public event ClosedEventHandler Closed;
 
+        public event EventHandler SelectedValueChanged;
+
         public new RepositoryItemComboBox Properties
         {
             get { return (RepositoryItemComboBox)base.Properties; }
+        }
+
+        /// <summary>
+        /// The value; it is set only to null or to a value that one of the items equals.
+        /// </summary>
+        public object SelectedItem
+        {
+            get { return EditValue; }
+            set
+            {
+                if (value == null || IndexOfValue(value) >= 0)
+                    EditValue = value;
+            }
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            if (SelectedValueChanged != null)
+                SelectedValueChanged(this, EventArgs.Empty);
         }
 
         public bool IsPopupOpen

@@ -61,7 +61,10 @@ namespace DevExpress.XtraGrid
             ViewCollection = new ViewRepositoryCollection();
             RepositoryItems = new RepositoryItemCollection();
             EmbeddedNavigator = new ControlNavigator();
+            LookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
         }
+
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; private set; }
 
         public new object DataSource
         {
@@ -142,6 +145,12 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; }
 
         public bool AllowMove { get; set; }
+
+        public DefaultBoolean AllowSort { get; set; }
+
+        public bool ReadOnly { get; set; }
+
+        public bool ShowInCustomizationForm { get; set; }
     }
 
     public class OptionsColumnFilter
@@ -154,11 +163,13 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>
     /// A column of a grid view: the row's property named FieldName, or, for an unbound column, the value
     /// that the view's CustomUnboundColumnData gives. A column shows when Visible; VisibleIndex orders it.
+    /// The rows are grouped by the columns with a GroupIndex (0 and up): their equal values stand together.
     /// </summary>
     public class GridColumn
     {
         private bool visible;
         private int visibleIndex = -1;
+        private int groupIndex = -1;
 
         public GridColumn()
         {
@@ -178,13 +189,19 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible
         {
             get { return visible; }
-            set { visible = value; if (value && visibleIndex < 0) visibleIndex = int.MaxValue; }
+            set { visible = value; if (value && visibleIndex < 0) visibleIndex = int.MaxValue; RefreshView(); }
         }
 
         public int VisibleIndex
         {
             get { return visible ? visibleIndex : -1; }
-            set { visibleIndex = value; visible = value >= 0; }
+            set { visibleIndex = value; visible = value >= 0; RefreshView(); }
+        }
+
+        public int GroupIndex
+        {
+            get { return groupIndex; }
+            set { groupIndex = value; RefreshView(); }
         }
 
         public int Width { get; set; }
@@ -211,6 +228,12 @@ namespace DevExpress.XtraGrid.Columns
         {
             return Caption;
         }
+
+        private void RefreshView()
+        {
+            if (View != null)
+                View.RefreshData();
+        }
     }
 
     public class GridColumnCollection : List<GridColumn>
@@ -225,6 +248,11 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn this[string fieldName]
         {
             get { return this.FirstOrDefault(c => c.FieldName == fieldName); }
+        }
+
+        public GridColumn ColumnByFieldName(string fieldName)
+        {
+            return this[fieldName];
         }
 
         public new void AddRange(IEnumerable<GridColumn> columns)
@@ -311,11 +339,20 @@ namespace DevExpress.XtraGrid.Views.Base
 
     /// <summary>
     /// The filter of a view's columns; the stand-in's views hold no column filter, so clearing leaves the rows.
+    /// A filter of the rows (CustomRowFilter) that changes tells it through OnChanged.
     /// </summary>
     public class ViewFilter
     {
+        public event EventHandler Changed;
+
         public void Clear()
         {
+        }
+
+        public void OnChanged()
+        {
+            if (Changed != null)
+                Changed(this, EventArgs.Empty);
         }
     }
 
@@ -437,6 +474,47 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ReadOnly { get; set; }
 
         public bool AutoPopulateColumns { get; set; }
+
+        public EditorShowMode EditorShowMode { get; set; }
+    }
+
+    public enum DrawFocusRectStyle
+    {
+        None,
+        CellFocus,
+        RowFocus,
+        RowFullFocus
+    }
+
+    public enum GroupDrawMode
+    {
+        Default,
+        Standard,
+        Office2003
+    }
+
+    public class GridOptionsLayoutColumns
+    {
+        public bool AddNewColumns { get; set; }
+
+        public bool RemoveOldColumns { get; set; }
+    }
+
+    public class GridOptionsLayout
+    {
+        public GridOptionsLayout()
+        {
+            Columns = new GridOptionsLayoutColumns();
+        }
+
+        public GridOptionsLayoutColumns Columns { get; private set; }
+    }
+
+    public class GridOptionsNavigation
+    {
+        public bool AutoFocusNewRow { get; set; }
+
+        public bool AutoMoveRowFocus { get; set; }
     }
 
     public class GridOptionsView
@@ -462,6 +540,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ColumnAutoWidth { get; set; }
 
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+
+        public GroupDrawMode GroupDrawMode { get; set; }
+
+        public bool ShowGroupedColumns { get; set; }
+
+        public DefaultBoolean ShowHorizontalLines { get; set; }
+
+        public DefaultBoolean ShowVerticalLines { get; set; }
     }
 
     public class GridOptionsMenu
@@ -503,6 +589,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedCell { get; set; }
 
         public bool UseIndicatorForSelection { get; set; }
+
+        /// <summary>
+        /// Whether several rows can be selected at once (with Ctrl or Shift).
+        /// </summary>
+        public bool MultiSelect { get; set; }
     }
 
     public class GridViewAppearances
@@ -546,6 +637,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private PropertyDescriptorCollection properties;
         private int focusedRowHandle = GridControl.InvalidRowHandle;
         private int initCount;
+        private int dataUpdateCount;
 
         public GridView()
         {
@@ -559,7 +651,43 @@ namespace DevExpress.XtraGrid.Views.Grid
             OptionsCustomization = new GridOptionsCustomization();
             OptionsHint = new GridOptionsHint();
             OptionsSelection = new GridOptionsSelection();
+            OptionsLayout = new GridOptionsLayout();
+            OptionsNavigation = new GridOptionsNavigation();
             Appearance = new GridViewAppearances();
+        }
+
+        public event EventHandler DoubleClick;
+
+        public GridOptionsLayout OptionsLayout { get; private set; }
+
+        public GridOptionsNavigation OptionsNavigation { get; private set; }
+
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+
+        /// <summary>
+        /// Holds the rows as they are until EndDataUpdate, which reloads them.
+        /// </summary>
+        public void BeginDataUpdate()
+        {
+            dataUpdateCount++;
+        }
+
+        public void EndDataUpdate()
+        {
+            if (dataUpdateCount > 0 && --dataUpdateCount == 0)
+                RefreshData();
+        }
+
+        /// <summary>
+        /// The handles of the selected rows (the focused one where none is selected).
+        /// </summary>
+        public int[] GetSelectedRows()
+        {
+            var grid = GridControl;
+            if (grid == null)
+                return new int[0];
+            var selected = grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Where(i => i < rows.Count).OrderBy(i => i).ToArray();
+            return selected.Length > 0 || focusedRowHandle < 0 ? selected : new[] { focusedRowHandle };
         }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
@@ -744,9 +872,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override void RefreshData()
         {
             var grid = GridControl;
-            if (grid == null || initCount > 0)
+            if (grid == null || initCount > 0 || dataUpdateCount > 0)
                 return;
             HideEditor();
+            grid.MultiSelect = OptionsSelection.MultiSelect;
             var source = grid.DataSource is IListSource ? ((IListSource)grid.DataSource).GetList() : grid.DataSource as IList;
             list = source ?? new object[0];
             properties = ListBindingHelper.GetListItemProperties(list);
@@ -789,8 +918,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             };
             grid.CellMouseClick += (s, e) =>
             {
+                var column = e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.ColumnIndex < shownColumns.Count ? shownColumns[e.ColumnIndex] : null;
+                if (column != null && e.Button == MouseButtons.Left && column.ColumnEdit is RepositoryItemCheckEdit)
+                {
+                    // A check cell changes at the click, as the check edit would.
+                    if (OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && column.OptionsColumn.AllowEdit)
+                        SetRowCellValue(e.RowIndex, column, !true.Equals(GetRowCellValue(e.RowIndex, column)));
+                    return;
+                }
                 if (e.RowIndex >= 0 && e.RowIndex == focusedRowHandle && e.Button == MouseButtons.Left)
                     ShowEditor();
+            };
+            grid.CellMouseDoubleClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0 && DoubleClick != null)
+                    DoubleClick(this, EventArgs.Empty);
             };
         }
 
@@ -834,16 +976,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void Sort()
         {
-            if (SortInfo.Count == 0)
+            var sortInfo = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex)
+                .Select(c => new GridColumnSortInfo(c, ColumnSortOrder.Ascending)).Concat(SortInfo).ToList();
+            if (sortInfo.Count == 0)
                 return;
-            var keys = rows.ToDictionary(r => r, r => SortInfo.Select(s => SortKey(r, s.Column)).ToArray());
+            var keys = rows.ToDictionary(r => r, r => sortInfo.Select(s => SortKey(r, s.Column)).ToArray());
             rows.Sort((a, b) =>
             {
-                for (var i = 0; i < SortInfo.Count; i++)
+                for (var i = 0; i < sortInfo.Count; i++)
                 {
                     var result = Comparer.Default.Compare(keys[a][i], keys[b][i]);
                     if (result != 0)
-                        return SortInfo[i].SortOrder == ColumnSortOrder.Descending ? -result : result;
+                        return sortInfo[i].SortOrder == ColumnSortOrder.Descending ? -result : result;
                 }
                 return a.CompareTo(b);
             });

@@ -97,8 +97,10 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
+        private bool visible = true;
+
         public EditorButton()
-            : this(ButtonPredefines.Combo)
+            : this(ButtonPredefines.Ellipsis)
         {
         }
 
@@ -107,8 +109,33 @@ namespace DevExpress.XtraEditors.Controls
             Kind = kind;
         }
 
+        internal event EventHandler Changed;
+
         public ButtonPredefines Kind { get; set; }
+
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                if (Changed != null)
+                    Changed(this, EventArgs.Empty);
+            }
+        }
     }
+
+    public class ButtonPressedEventArgs : EventArgs
+    {
+        public ButtonPressedEventArgs(EditorButton button)
+        {
+            Button = button;
+        }
+
+        public EditorButton Button { get; private set; }
+    }
+
+    public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
 
     public class EditorButtonCollection : List<EditorButton>
     {
@@ -488,10 +515,14 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A text editor with a button at its right.
+    /// A text editor with a button at its right, or with the buttons of Properties.Buttons once they are given
+    /// (each shown while Visible; a click raises ButtonClick, and a combo button also drops the editor's list).
     /// </summary>
     public class ButtonEdit : TextEdit
     {
+        private readonly List<Control> buttons = new List<Control>();
+        private int shownButtons;
+
         public ButtonEdit()
             : this(new RepositoryItemButtonEdit())
         {
@@ -500,8 +531,60 @@ namespace DevExpress.XtraEditors
         protected internal ButtonEdit(RepositoryItemButtonEdit properties)
             : base(properties)
         {
-            foreach (var button in CreateButtons())
+            buttons.AddRange(CreateButtons());
+            foreach (var button in buttons)
                 Controls.Add(button);
+        }
+
+        public event ButtonPressedEventHandler ButtonClick;
+
+        protected internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            if (Properties.Buttons.Count == 0 || Properties.Buttons.Count == shownButtons)
+                return;
+            foreach (var button in buttons)
+            {
+                Controls.Remove(button);
+                button.Dispose();
+            }
+            buttons.Clear();
+            shownButtons = Properties.Buttons.Count;
+            foreach (var editorButton in Properties.Buttons)
+            {
+                var kind = editorButton;
+                var button = new Button { Dock = DockStyle.Right, Width = 18, Text = Glyph(kind.Kind), TabStop = false, FlatStyle = FlatStyle.Flat, Visible = kind.Visible };
+                button.Click += (s, e) =>
+                {
+                    if (kind.Kind == ButtonPredefines.Combo || kind.Kind == ButtonPredefines.DropDown)
+                        OnButtonClick();
+                    if (ButtonClick != null)
+                        ButtonClick(this, new ButtonPressedEventArgs(kind));
+                };
+                kind.Changed += (s, e) => button.Visible = kind.Visible;
+                buttons.Insert(0, button);
+            }
+            foreach (var button in buttons)
+                Controls.Add(button);
+        }
+
+        private static string Glyph(ButtonPredefines kind)
+        {
+            switch (kind)
+            {
+                case ButtonPredefines.Combo:
+                case ButtonPredefines.DropDown:
+                case ButtonPredefines.Down:
+                    return "▾";
+                case ButtonPredefines.Ellipsis:
+                    return "…";
+                case ButtonPredefines.Right:
+                    return "▸";
+                case ButtonPredefines.Plus:
+                    return "+";
+                default:
+                    return kind.ToString().Substring(0, 1);
+            }
         }
 
         public new RepositoryItemButtonEdit Properties

@@ -11,6 +11,15 @@ namespace DevExpress.Utils
         Default
     }
 
+    public enum EditorShowMode
+    {
+        Default,
+        MouseDown,
+        MouseUp,
+        Click,
+        MouseDownFocused
+    }
+
     public enum FormatType
     {
         None,
@@ -63,6 +72,8 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
 
         public bool UseTextOptions { get; set; }
+
+        public bool UseBorderColor { get; set; }
     }
 
     /// <summary>
@@ -90,6 +101,8 @@ namespace DevExpress.Utils
         }
 
         public Color BackColor2 { get; set; }
+
+        public Color BorderColor { get; set; }
 
         public Color ForeColor
         {
