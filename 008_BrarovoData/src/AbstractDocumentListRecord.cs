@@ -18,6 +18,21 @@ namespace Brarovo.Data
 		private string comment;
 		private string departmentsString;
 		private List<Store> storesList = new List<Store>();
+		private string incomingInvoiceCaptionString;
+
+		protected AbstractDocumentListRecord()
+		{
+		}
+
+		protected AbstractDocumentListRecord(Guid id, DocumentType type, string number, DateTime? date, string comment, string incomingInvoiceCaptionString)
+			: base(id)
+		{
+			this.type = type;
+			this.number = number;
+			this.date = date;
+			this.comment = comment;
+			this.incomingInvoiceCaptionString = incomingInvoiceCaptionString;
+		}
 
 		public Guid? DocumentID
 		{
@@ -68,6 +83,14 @@ namespace Brarovo.Data
 		{
 			get { return storesList; }
 		}
+
+		/// <summary>
+		/// The incoming invoice that the document's goods came with (for goods returned to a supplier).
+		/// </summary>
+		public string IncomingInvoiceCaptionString
+		{
+			get { return incomingInvoiceCaptionString; }
+		}
 	}
 
 	/// <summary>
@@ -80,6 +103,15 @@ namespace Brarovo.Data
 		private User counteragent;
 		private Store storeFrom;
 		private Store storeTo;
+
+		protected AccountingDocumentListRecord()
+		{
+		}
+
+		public AccountingDocumentListRecord(Guid id, DocumentType type, string number, DateTime? date, string comment, string incomingInvoiceCaptionString)
+			: base(id, type, number, date, comment, incomingInvoiceCaptionString)
+		{
+		}
 
 		public decimal? Sum
 		{
@@ -130,6 +162,29 @@ namespace Brarovo.Data
 		public Store SalesStore
 		{
 			get { return salesStore; }
+		}
+	}
+
+	/// <summary>
+	/// A row of an invoice of goods that a buyer returned, with the outgoing invoice they were sold by.
+	/// </summary>
+	public class IncomingReturnedInvoiceListRecord : AccountingDocumentListRecord
+	{
+		private string outgoingInvoiceCaption;
+
+		protected IncomingReturnedInvoiceListRecord()
+		{
+		}
+
+		public IncomingReturnedInvoiceListRecord(Guid id, DocumentType type, string number, DateTime? date, string comment, string outgoingInvoiceCaption)
+			: base(id, type, number, date, comment, null)
+		{
+			this.outgoingInvoiceCaption = outgoingInvoiceCaption;
+		}
+
+		public string OutgoingInvoiceCaption
+		{
+			get { return outgoingInvoiceCaption; }
 		}
 	}
 }

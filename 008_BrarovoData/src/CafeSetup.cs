@@ -10,6 +10,7 @@ namespace Brarovo.Data
 	public class CafeSetup : CachedEntity
 	{
 		private int? periodLengthDays;
+		private int? nomenclatureUpdateInterval;
 		private Dictionary<string, object> settings = new Dictionary<string, object>();
 		private BackupSettings backupSettings = new BackupSettings();
 		private CleanEventsSettings cleanEventsSettings = new CleanEventsSettings();
@@ -34,6 +35,14 @@ namespace Brarovo.Data
 		{
 			get { return periodLengthDays; }
 			set { periodLengthDays = value; }
+		}
+
+		/// <summary>
+		/// How often (in milliseconds) the nomenclature (the price list) is read again; null for the usual interval.
+		/// </summary>
+		public int? NomenclatureUpdateInterval
+		{
+			get { return nomenclatureUpdateInterval; }
 		}
 
 		/// <summary>

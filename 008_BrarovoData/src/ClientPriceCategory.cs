@@ -8,6 +8,8 @@ namespace Brarovo.Data
 	public class ClientPriceCategory : CachedEntity
 	{
 		private string name;
+		private string code;
+		private bool assignableManually;
 
 		protected ClientPriceCategory()
 		{
@@ -16,6 +18,16 @@ namespace Brarovo.Data
 		public string NameLocal
 		{
 			get { return name; }
+		}
+
+		public string Code
+		{
+			get { return code; }
+		}
+
+		public bool AssignableManually
+		{
+			get { return assignableManually; }
 		}
 	}
 }

@@ -8,5 +8,26 @@ namespace Brarovo.Data
 	[DataClass("ProductSize")]
 	public class ProductSize : CachedEntity
 	{
+		private string name;
+		private string shortName;
+
+		protected ProductSize()
+		{
+		}
+
+		public string NameLocal
+		{
+			get { return name; }
+		}
+
+		public LocalizableValue ShortName
+		{
+			get { return new LocalizableValue(shortName); }
+		}
+
+		public override string ToString()
+		{
+			return name;
+		}
 	}
 }

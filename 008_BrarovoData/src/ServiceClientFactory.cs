@@ -15,6 +15,10 @@ namespace Brarovo.Data
 		private static readonly Lazy<ISystemService> systemService = new Lazy<ISystemService>(() => new SystemService());
 		private static readonly Lazy<IUsersService> usersService = new Lazy<IUsersService>(() => new UsersService());
 		private static readonly Lazy<ICustomerService> customerService = new Lazy<ICustomerService>(() => new CustomerService());
+		private static readonly Lazy<ITemplateReportService> templateReportService = new Lazy<ITemplateReportService>(() => new TemplateReportService());
+		private static readonly Lazy<IPriceListUpdateService> priceListUpdateService = new Lazy<IPriceListUpdateService>(() => new PriceListUpdateService());
+		private static readonly Lazy<ISessionService> sessionService = new Lazy<ISessionService>(() => new SessionService());
+		private static readonly Lazy<IStoreService> storeService = new Lazy<IStoreService>(() => new StoreService());
 
 		public static IDocumentService DocumentService { get { return documentService.Value; } }
 
@@ -29,5 +33,13 @@ namespace Brarovo.Data
 		public static IUsersService UsersService { get { return usersService.Value; } }
 
 		public static ICustomerService CustomerService { get { return customerService.Value; } }
+
+		public static ITemplateReportService TemplateReportService { get { return templateReportService.Value; } }
+
+		public static IPriceListUpdateService PriceListUpdateService { get { return priceListUpdateService.Value; } }
+
+		public static ISessionService SessionService { get { return sessionService.Value; } }
+
+		public static IStoreService StoreService { get { return storeService.Value; } }
 	}
 }

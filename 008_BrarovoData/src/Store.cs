@@ -5,11 +5,13 @@ namespace Brarovo.Data
 	/// <summary>
 	/// A store of a department; its code names it to outer accounting systems.
 	/// </summary>
-	public class Store : CachedEntity
+	public class Store : CachedEntity, INamed
 	{
 		private string name;
 		private string code;
 		private DepartmentEntity departmentEntity;
+		private string description;
+		private User representativeSupplier;
 
 		protected Store()
 		{
@@ -29,15 +31,46 @@ namespace Brarovo.Data
 		{
 			get { return departmentEntity; }
 		}
+
+		public string Description
+		{
+			get { return description; }
+		}
+
+		/// <summary>
+		/// The supplier that stands for the store in invoices between departments.
+		/// </summary>
+		public User RepresentativeSupplier
+		{
+			get { return representativeSupplier; }
+		}
+
+		public DepartmentEntity GetDepartment()
+		{
+			return departmentEntity;
+		}
+
+		public DepartmentEntity GetDepartmentEntity()
+		{
+			return departmentEntity;
+		}
+
+		public override string ToString()
+		{
+			return name;
+		}
 	}
 
 	/// <summary>
 	/// A department (restaurant) of the company.
 	/// </summary>
-	public class DepartmentEntity : CachedEntity, IDeletable
+	public class DepartmentEntity : CachedEntity, IDeletable, INamed
 	{
 		private string name;
 		private bool deleted;
+		private string description;
+		private string registrationNumber;
+		private JurPerson jurPerson;
 
 		protected DepartmentEntity()
 		{
@@ -56,6 +89,24 @@ namespace Brarovo.Data
 		public override string ToString()
 		{
 			return name;
+		}
+
+		public string Description
+		{
+			get { return description; }
+		}
+
+		public string RegistrationNumber
+		{
+			get { return registrationNumber; }
+		}
+
+		/// <summary>
+		/// The legal person that the department belongs to.
+		/// </summary>
+		public JurPerson GetJurPerson()
+		{
+			return jurPerson;
 		}
 	}
 }

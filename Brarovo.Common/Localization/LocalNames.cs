@@ -21,6 +21,11 @@ namespace Brarovo.Common.Localization
             return Get("DocumentType", value);
         }
 
+        public static string GetLocalShortName(this DocumentType value)
+        {
+            return Get("DocumentTypeShort", value);
+        }
+
         private static string Get(string typeName, object value)
         {
             return names.GetString(typeName + "_" + value) ?? value.ToString();

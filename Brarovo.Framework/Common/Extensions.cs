@@ -46,6 +46,11 @@ namespace Brarovo.Framework.Common
             return string.Join(separator, items.Select(selector));
         }
 
+        public static string JoinWithComma(this IEnumerable<string> items)
+        {
+            return items.Join(", ");
+        }
+
         public static string Join(this IEnumerable<string> items, string separator)
         {
             return string.Join(separator, items);

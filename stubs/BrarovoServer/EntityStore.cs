@@ -2,7 +2,8 @@
  * Stands in for the product's server's database: its entities in memory, seeded from a plain data file.
  *
  * The data file (Seed.txt) holds one entity a line: its wire name (the [DataClass] name, registered by
- * EntitiesRegistryBase) or, for a class of Brarovo.Data that no registry names, its class name; then
+ * EntitiesRegistryBase) or, for a class of Brarovo.Data that no registry names or one of the server's own
+ * (namespace BrarovoServer), its class name; then
  * field=value pairs, all separated by ';'. Fields are named as the class
  * declares them (those of its base classes too, such as id). A field holding an entity takes that
  * entity's id; a list field takes ids separated by ','; any line may name entities of lines below it.
@@ -101,7 +102,8 @@ namespace BrarovoServer
                     pairs.ToList().ForEach(pair => settings[pair[0]] = pair[1]);
                     continue;
                 }
-                var type = EntitiesRegistryBase.FindType(cells[0]) ?? typeof(DeliveryOrder).Assembly.GetType("Brarovo.Data." + cells[0]);
+                var type = EntitiesRegistryBase.FindType(cells[0]) ?? typeof(DeliveryOrder).Assembly.GetType("Brarovo.Data." + cells[0])
+                    ?? typeof(EntityStore).Assembly.GetType("BrarovoServer." + cells[0]);
                 if (type == null)
                 {
                     throw new InvalidDataException("Unknown entity type " + cells[0] + " in " + path);

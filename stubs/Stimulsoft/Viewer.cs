@@ -35,6 +35,7 @@ namespace Stimulsoft.Report.Viewer
             }));
             Controls.Add(text);
             Controls.Add(toolStrip);
+            Shown += (s, e) => text.Select(0, 0);
         }
     }
 }

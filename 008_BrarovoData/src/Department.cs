@@ -1,0 +1,12 @@
+namespace Brarovo.Data
+{
+	/// <summary>
+	/// A restaurant: a department that sells to guests.
+	/// </summary>
+	public class Department : DepartmentEntity
+	{
+		protected Department()
+		{
+		}
+	}
+}
