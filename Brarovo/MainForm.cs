@@ -1,6 +1,10 @@
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.Framework.Data;
+using Brarovo.Framework.UI.Common;
+using Brarovo.UI;
+using Brarovo.UI.DbMaintenance;
+using Brarovo.UI.Franchise;
 
 namespace Brarovo
 {
@@ -22,7 +26,25 @@ namespace Brarovo
             file.DropDownItems.Add("Exit", null, (s, e) => Close());
             menu.Items.Add(file);
             menu.Items.Add(new ToolStripMenuItem("Export to 1C", null, (s, e) => new Export1CForm(EntityManager.INSTANCE.GetAll<Store>()) { MdiParent = this }.Show()));
+            var settings = new ToolStripMenuItem("Настройки");
+            settings.DropDownItems.Add("Системные настройки", null, (s, e) => OpenSettings(new SystemSettingsTab("Системные настройки")));
+            settings.DropDownItems.Add("Обслуживание БД", null, (s, e) => OpenSettings(new DbMaintenanceTab("Обслуживание БД")));
+            settings.DropDownItems.Add("Франчайзи", null, (s, e) => OpenSettings(new FranchiseSettingsTab("Франчайзи")));
+            settings.DropDownItems.Add("События системы", null, (s, e) => OpenSettings(new SystemEventsPageTab("События системы")));
+            menu.Items.Add(settings);
             Controls.Add(menu);
+        }
+
+        private SettingsForm settingsForm;
+
+        /// <summary>
+        /// Opens a settings screen (014) as a tab of the settings window.
+        /// </summary>
+        public UserControl OpenSettings(BaseTabPage page)
+        {
+            if (settingsForm == null || settingsForm.IsDisposed)
+                settingsForm = new SettingsForm { MdiParent = this };
+            return settingsForm.Open(page);
         }
     }
 }

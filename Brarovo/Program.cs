@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using Brarovo.Common;
 using Brarovo.Data;
+using Brarovo.Framework.Data;
+using Brarovo.UI;
 using Brarovo.Licensing.Client;
 
 namespace Brarovo
@@ -20,6 +23,11 @@ namespace Brarovo
             DeliveryServiceClientFactory.Register();
             DeliveryEntitiesRegistry.RegisterClasses();
             log4net.Config.BasicConfigurator.Configure();
+            // The back office's entity cache, kept on disk (in the HomePath of App.config), whose old daily
+            // copies go at start and whose archiver makes the new ones.
+            EntityManager.INSTANCE = new RMSEntityManager();
+            EntitiesCacheCleaner.ClearOldCache();
+            _ = EntitiesCacheArchiver.Instance;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             using (var phoneHosting = new PhoneHostingService(Process.GetCurrentProcess().Id))

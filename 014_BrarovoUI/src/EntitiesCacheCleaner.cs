@@ -39,7 +39,7 @@ namespace Brarovo.UI
 					var lastFolderWriteDate = DateTime.Today.AddDays(-CommonConfig.Instance.CacheSavingPeriod).Date;
 					Directory.GetDirectories(Path.Combine(CommonConfig.Instance.HomePath, RMSEntityManager.CacheFolderName))
 						.Where(directory => Directory.GetLastWriteTime(directory).Date < lastFolderWriteDate)
-						.ForEach(Directory.Delete);
+						.ForEach(directory => Directory.Delete(directory, true));
 				});
 		}
 

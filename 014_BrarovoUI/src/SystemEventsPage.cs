@@ -372,7 +372,7 @@ namespace Brarovo.UI
             SeverityComboBox.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                 new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("SeverityComboBox.Properties.Buttons"))});
             SeverityComboBox.Properties.LargeImages = imageListSeverity;
-            SeverityComboBox.Properties.SmallImages = "imageListSeverity [System.Windows.Forms.ImageList] Images.Count: 3, ImageSize: {Width=16, Height=16}";
+            SeverityComboBox.Properties.SmallImages = imageListSeverity;
             SeverityComboBox.Closed += new DevExpress.XtraEditors.Controls.ClosedEventHandler(SeverityComboBox_Closed);
             // 
             // buttonLoadData

@@ -26,6 +26,16 @@ namespace Brarovo.Common.Localization
             return Get("DocumentTypeShort", value);
         }
 
+        public static string GetLocalName(this DBInfoParameter value)
+        {
+            return Get("DBInfoParameter", value);
+        }
+
+        public static string GetLocalName(this SystemEventType value)
+        {
+            return Get("SystemEventType", value);
+        }
+
         private static string Get(string typeName, object value)
         {
             return names.GetString(typeName + "_" + value) ?? value.ToString();

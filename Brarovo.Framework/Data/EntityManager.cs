@@ -87,12 +87,23 @@ namespace Brarovo.Framework.Data
 
         public void Refresh()
         {
-            Update(getEntitiesUpdateCaller.CreateCall<EntitiesUpdate>(Revision).CallSync());
+            var update = getEntitiesUpdateCaller.CreateCall<EntitiesUpdate>(Revision).CallSync();
+            if (update.Revision < Revision)
+            {
+                // The server's data is older than the cache: it was replaced, so all of it is read again.
+                lock (entities)
+                {
+                    entities.Clear();
+                    Revision = 0;
+                }
+                update = getEntitiesUpdateCaller.CreateCall<EntitiesUpdate>(0).CallSync();
+            }
+            loaded = true;
+            Update(update);
         }
 
         public virtual void Update(EntitiesUpdate update)
         {
-            loaded = true;
             var changes = new List<KeyValuePair<CachedEntity, EntityEventType>>();
             lock (entities)
             {

@@ -131,14 +131,8 @@ namespace DevExpress.XtraEditors
                 ((RadioButton)box).Checked = Checked;
             else
                 ((CheckBox)box).Checked = Checked;
-            if (Properties.AutoWidth && IsHandleCreated)
-                Width = box.PreferredSize.Width + 4;
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            UpdateDisplay();
+            if (Properties.AutoWidth)
+                Width = TextRenderer.MeasureText(Properties.Caption, Font).Width + 24;
         }
     }
 }

@@ -635,6 +635,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private readonly List<GridColumn> shownColumns = new List<GridColumn>();
         private IList list;
         private PropertyDescriptorCollection properties;
+        private Type itemType;
         private int focusedRowHandle = GridControl.InvalidRowHandle;
         private int initCount;
         private int dataUpdateCount;
@@ -946,8 +947,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.DefaultCellStyle.SelectionBackColor = Appearance.FocusedRow.BackColor;
             if (!Appearance.FocusedRow.ForeColor.IsEmpty)
                 grid.DefaultCellStyle.SelectionForeColor = Appearance.FocusedRow.ForeColor;
-            if (visible.SequenceEqual(shownColumns) && grid.ColumnCount == visible.Count)
+            var listItemType = ListBindingHelper.GetListItemType(list);
+            if (visible.SequenceEqual(shownColumns) && grid.ColumnCount == visible.Count && listItemType == itemType)
                 return;
+            itemType = listItemType;
             grid.RowCount = 0;
             grid.Columns.Clear();
             shownColumns.Clear();

@@ -312,7 +312,7 @@ namespace Brarovo.UI.DbMaintenance
                                 pair.Value.Date.GetValueOrFakeDefault(),
                                 pair.Value.Mode.ToString(),
                                 pair.Value.FullSize,
-                                pair.Value.User != null ? pair.Value.User.NameLocal : "Automatic"));
+                                pair.Value.User != null ? pair.Value.User.NameLocal : Properties.Resources.DBBackupInfoUserAutomatic));
                         }
                         catch
                         {
@@ -911,7 +911,7 @@ namespace Brarovo.UI.DbMaintenance
                 {
                     if (Value.Substring(Value.Length - 2, 2) == "KB" || Value.Substring(Value.Length - 2, 2) == "MB")
                     {
-                        if (double.TryParse(Value.Substring(0, Value.Length - 3).Replace('.', ','), out dvalue))
+                        if (double.TryParse(Value.Substring(0, Value.Length - 3).Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dvalue))
                         {
                             if (Value.Substring(Value.Length - 2, 2) == "KB")
                                 dvalue /= 1000;
