@@ -200,7 +200,7 @@ namespace Brarovo.UI
 
         private void InitializeComponent()
         {
-            components = new Container();
+            components = new System.ComponentModel.Container();
             var resources = new ComponentResourceManager(typeof(SystemEventsPage));
             var menuItemsFactory = new Brarovo.UI.Common.Controls.BrarovoGrid.DefaultMenuItemsFactory();
             gridEventsView = new Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridView();
