@@ -1,40 +1,67 @@
+using System.Drawing;
+using System.Linq;
 using Brarovo.Data;
 using Brarovo.Framework.Data;
 
 namespace Brarovo.Common
 {
     /// <summary>
-    /// How the company's server is set up.
+    /// How the company's server is set up, and the company: the corporation, its legal person (the first of the
+    /// corporation's in the entity cache) with that person's department, and the names of its leader and
+    /// accountant (the server properties "leaderName" and "accountantName").
     /// </summary>
     public class CompanySetup
     {
-        public static readonly CompanySetup INSTANCE = new CompanySetup();
-
         private static bool? replicationConfigured;
 
-        /// <summary>
-        /// The corporation that the company's legal persons belong to, as the entity cache holds it.
-        /// </summary>
+        private CompanySetup()
+        {
+            JurPerson = EntityManager.INSTANCE.GetAll<JurPerson>().FirstOrDefault(person => Equals(person.Parent, Corporation));
+            Department = EntityManager.INSTANCE.GetAll<DepartmentEntity>().FirstOrDefault(department => JurPerson != null && Equals(department.GetJurPerson(), JurPerson));
+            LeaderName = ServiceClientFactory.BrarovoSetupService.GetServerProperty("leaderName").CallSync();
+            AccountantName = ServiceClientFactory.BrarovoSetupService.GetServerProperty("accountantName").CallSync();
+        }
+
+        public static CompanySetup INSTANCE
+        {
+            get { return new CompanySetup(); }
+        }
+
         public static CorporatedEntity Corporation
         {
             get { return EntityManager.INSTANCE.GetSingleton<CorporatedEntity>(); }
         }
 
         /// <summary>
-        /// The company's legal name (the server property "legal-name").
+        /// The icon of the program's windows.
         /// </summary>
-        public string LegalName
+        public static Icon AppIcon
         {
-            get { return ServiceClientFactory.BrarovoSetupService.GetServerProperty("legal-name").CallSync(); }
+            get { return SystemIcons.Application; }
         }
 
-        /// <summary>
-        /// The name of the company's office (the server property "officeName").
-        /// </summary>
-        public string OrgDevelopment
+        public JurPerson JurPerson { get; private set; }
+
+        public DepartmentEntity Department { get; private set; }
+
+        public string LegalName
         {
-            get { return ServiceClientFactory.BrarovoSetupService.GetServerProperty("officeName").CallSync(); }
+            get { return JurPerson == null ? null : JurPerson.NameLocal; }
         }
+
+        public string LegalAddress
+        {
+            get { return JurPerson == null ? null : JurPerson.Address; }
+        }
+
+        public string TaxId
+        {
+            get { return JurPerson == null ? null : JurPerson.Inn; }
+        }
+
+        public string LeaderName { get; private set; }
+
+        public string AccountantName { get; private set; }
 
         /// <summary>
         /// Whether the office replicates with a web archive (the server property "replication-configured"):

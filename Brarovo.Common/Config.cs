@@ -41,6 +41,11 @@ namespace Brarovo.Common
 
         public int CacheSavingMinutesTime { get; set; }
 
+        /// <summary>
+        /// Whether the nomenclature (the price list) is read again from the server while its screens are open.
+        /// </summary>
+        public bool AutoUpdateNomenclature { get; set; }
+
         public void Save()
         {
             Directory.CreateDirectory(HomePath);
@@ -95,6 +100,12 @@ namespace Brarovo.Common
         {
             get { return CommonConfig.Instance.CacheSavingMinutesTime; }
             set { CommonConfig.Instance.CacheSavingMinutesTime = value; }
+        }
+
+        public static bool AutoUpdateNomenclature
+        {
+            get { return CommonConfig.Instance.AutoUpdateNomenclature; }
+            set { CommonConfig.Instance.AutoUpdateNomenclature = value; }
         }
 
         public static void Save()

@@ -16,15 +16,37 @@ namespace Brarovo.Framework.UI.Common
     public enum DataType
     {
         Text,
+        String,
         Integer,
         Decimal
     }
 
     /// <summary>
-    /// The text editor of the back office's forms.
+    /// The text editor of the back office's forms, with the properties of the back office's editors.
     /// </summary>
     public class BrarovoTextEdit : TextEdit
     {
+        public BrarovoTextEdit()
+            : base(new RepositoryItemSearchTextEdit())
+        {
+        }
+
+        public new RepositoryItemSearchTextEdit Properties
+        {
+            get { return (RepositoryItemSearchTextEdit)base.Properties; }
+        }
+
+        public bool AllowNegativNumber { get; set; }
+
+        public DefaultBoolean AllowNullInput { get; set; }
+
+        public DataType DataType { get; set; }
+
+        public decimal MaxDecimalValue { get; set; }
+
+        public decimal MinDecimalValue { get; set; }
+
+        public bool SelectAllOnEnter { get; set; }
     }
 
     public class RepositoryItemSearchTextEdit : RepositoryItemTextEdit

@@ -7,6 +7,8 @@ using Brarovo.Data;
 using Brarovo.Framework.Data;
 using Brarovo.UI;
 using Brarovo.Licensing.Client;
+using Brarovo.PriceListItemRepositoryImplementation;
+using Brarovo.UI.Common;
 
 namespace Brarovo
 {
@@ -28,22 +30,18 @@ namespace Brarovo
             EntityManager.INSTANCE = new RMSEntityManager();
             EntitiesCacheCleaner.ClearOldCache();
             _ = EntitiesCacheArchiver.Instance;
-            // What the back office shows for the kind of its server: the server property "edition", RMS (a single
-            // restaurant) or CHAIN (an office of several); neither while the server doesn't answer.
-            try
-            {
-                var edition = ServiceClientFactory.BrarovoSetupService.GetServerProperty("edition").CallSync();
-                VisualConfiguration.INSTANCE.IsRMS = edition == "RMS";
-                VisualConfiguration.INSTANCE.IsChain = edition == "CHAIN";
-            }
-            catch (BrarovoServiceConnectionException)
-            {
-            }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             using (var phoneHosting = new PhoneHostingService(Process.GetCurrentProcess().Id))
             {
                 var mainForm = new MainForm();
+                MainFormInstance.MainForm = mainForm;
+                // The session with the server (its user signs what the program saves) and the price-list cache (013)
+                // that the invoices' print templates take sale prices from.
+                ServerSession.Open();
+                var priceList = new PriceListItemRepository();
+                priceList.UpdateNow();
+                PriceListItemRepositoryInstance.INSTANCE = priceList;
                 // The licence client of 021 over its cache folder (License/, empty at first), with the server's
                 // licence service as its main service; the panel shows what it reports.
                 LicensePanel licensePanel = null;

@@ -82,7 +82,6 @@ namespace Brarovo.Data
 		public IEnumerable<Store> StoresList
 		{
 			get { return storesList; }
-			set { storesList = new List<Store>(value); }
 		}
 
 		/// <summary>

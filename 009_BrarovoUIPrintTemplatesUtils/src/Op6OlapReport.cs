@@ -1,7 +1,7 @@
 namespace Brarovo.UI.PrintTemplates.Utils
 {
     using System;
-    using Brarovo.Data;
+    using Data;
     using Framework.Common;
     using Framework.Data;
     using PrintTemplates.Reports.OP6;

@@ -9,6 +9,7 @@ namespace Brarovo.UI.PrintTemplates.Core
     using Brarovo.Common;
     using Brarovo.UI.Common.Controls.ChildWindow;
     using Brarovo.UI.Common.Helpers;
+    using Brarovo.UI.PrintTemplates.Core.Interfaces;
 
     using Stimulsoft.Report;
     using Stimulsoft.Report.Check;

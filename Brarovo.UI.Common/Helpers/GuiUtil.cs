@@ -14,6 +14,16 @@ namespace Brarovo.UI.Common.Helpers
             return MessageBox.Show(owner, text, Resources.MessageCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
         }
 
+        public static DialogResult ShowYesNoMessageBox(IWin32Window owner, string text)
+        {
+            return MessageBox.Show(owner, text, Resources.MessageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        public static DialogResult ShowMessageBox(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(owner, text, caption, buttons, icon);
+        }
+
         public static void ShowInfoMessage(Control owner, string text)
         {
             MessageBox.Show(owner, text, Resources.MessageCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -251,7 +251,7 @@ namespace Brarovo.UI.PrintTemplates.Core.Converter
                 Code = value.Code,
                 Name = value.Name,
                 ThreeLettersCode = value.ThreeLettersCode,
-                TwoLettersCode = value.ThreeLettersCode
+                TwoLettersCode = value.TwoLettersCode
             };
         }
 

@@ -66,6 +66,7 @@ namespace Brarovo.UI.PrintTemplates.Core.Forms
                 {
                     return null;
                 }
+                Director.Repository.LoadAll().Where(x => !x.Deleted && x.Name == packageName).ToList().ForEach(x => Director.Repository.Delete(x));
             }
             Package = Director.Invoke(SelectedModels, packageName);
             if (Package == null)

@@ -7,6 +7,7 @@ using Brarovo.Data;
 using Brarovo.UI.PrintTemplates.Core.Converter;
 using Brarovo.UI.PrintTemplates.Models.Common;
 using Brarovo.UI.PrintTemplates.Models.Documents.ReturnedInvoice;
+using Brarovo.UI.PrintTemplates.Models.Entity;
 
 namespace Brarovo.UI.PrintTemplates.Core.Providers
 {

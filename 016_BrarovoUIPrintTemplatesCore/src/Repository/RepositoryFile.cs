@@ -65,8 +65,10 @@ namespace Brarovo.UI.PrintTemplates.Core.Repository
             {
                 return false;
             }
+            var deleted = package.Deleted;
             Delete(package);
             package.Name = newName;
+            package.Deleted = deleted;
             Save(package);
             return true;
         }
