@@ -12,6 +12,8 @@ namespace Brarovo.Common
     /// </summary>
     public class CompanySetup
     {
+        public static readonly CompanySetup INSTANCE = new CompanySetup();
+
         private static bool? replicationConfigured;
 
         private CompanySetup()
@@ -62,6 +64,30 @@ namespace Brarovo.Common
         public string LeaderName { get; private set; }
 
         public string AccountantName { get; private set; }
+
+        /// <summary>
+        /// The corporation that the company's legal persons belong to, as the entity cache holds it.
+        /// </summary>
+        public static CorporatedEntity Corporation
+        {
+            get { return EntityManager.INSTANCE.GetSingleton<CorporatedEntity>(); }
+        }
+
+        /// <summary>
+        /// The company's legal name (the server property "legal-name").
+        /// </summary>
+        public string LegalName
+        {
+            get { return ServiceClientFactory.BrarovoSetupService.GetServerProperty("legal-name").CallSync(); }
+        }
+
+        /// <summary>
+        /// The name of the company's office (the server property "officeName").
+        /// </summary>
+        public string OrgDevelopment
+        {
+            get { return ServiceClientFactory.BrarovoSetupService.GetServerProperty("officeName").CallSync(); }
+        }
 
         /// <summary>
         /// Whether the office replicates with a web archive (the server property "replication-configured"):

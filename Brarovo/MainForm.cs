@@ -33,6 +33,7 @@ namespace Brarovo
             settings.DropDownItems.Add("События системы", null, (s, e) => OpenSettings(new SystemEventsPageTab("События системы")));
             menu.Items.Add(settings);
             menu.Items.Add(new ToolStripMenuItem("Print templates", null, (s, e) => new PrintTemplatesForm { MdiParent = this }.Show()));
+            menu.Items.Add(new ToolStripMenuItem("Reports", null, (s, e) => new ReportsForm { MdiParent = this }.Show()));
             Controls.Add(menu);
         }
 

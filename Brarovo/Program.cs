@@ -30,6 +30,17 @@ namespace Brarovo
             EntityManager.INSTANCE = new RMSEntityManager();
             EntitiesCacheCleaner.ClearOldCache();
             _ = EntitiesCacheArchiver.Instance;
+            // What the back office shows for the kind of its server: the server property "edition", RMS (a single
+            // restaurant) or CHAIN (an office of several); neither while the server doesn't answer.
+            try
+            {
+                var edition = ServiceClientFactory.BrarovoSetupService.GetServerProperty("edition").CallSync();
+                VisualConfiguration.INSTANCE.IsRMS = edition == "RMS";
+                VisualConfiguration.INSTANCE.IsChain = edition == "CHAIN";
+            }
+            catch (BrarovoServiceConnectionException)
+            {
+            }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             using (var phoneHosting = new PhoneHostingService(Process.GetCurrentProcess().Id))

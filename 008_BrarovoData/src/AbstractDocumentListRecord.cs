@@ -82,6 +82,7 @@ namespace Brarovo.Data
 		public IEnumerable<Store> StoresList
 		{
 			get { return storesList; }
+			set { storesList = new List<Store>(value); }
 		}
 
 		/// <summary>

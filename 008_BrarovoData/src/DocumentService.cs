@@ -35,6 +35,11 @@ namespace Brarovo.Data {
         /// What each buyer (by id) owes at the end of the day: the sums of the goods sold to them less those returned.
         /// </summary>
         IServiceMethodCall<Dictionary<Guid, decimal>> GetBuyersBalances(DateTime date);
+
+        /// <summary>
+        /// What each of the documents (by its id) did to the stores.
+        /// </summary>
+        IServiceMethodCall<Dictionary<Guid, List<StoreTransactionInfo>>> GetDocumentsTransactions(List<Guid> documentIds);
     }
 
     internal class DocumentService : IDocumentService {
@@ -44,6 +49,7 @@ namespace Brarovo.Data {
         private readonly RemoteMethodCaller getDocumentsItemsCostsCaller;
         private readonly RemoteMethodCaller getDocumentTransactionsCaller;
         private readonly RemoteMethodCaller getBuyersBalancesCaller;
+        private readonly RemoteMethodCaller getDocumentsTransactionsCaller;
 
         internal DocumentService() {
             getIncomingDocumentsRecordsByIdsCaller = new RemoteMethodCaller("documents", "getIncomingDocumentsRecordsByIds");
@@ -62,6 +68,8 @@ namespace Brarovo.Data {
             getDocumentTransactionsCaller.AddArg("documentId", typeof(Guid));
             getBuyersBalancesCaller = new RemoteMethodCaller("documents", "getBuyersBalances");
             getBuyersBalancesCaller.AddArg("date", typeof(DateTime));
+            getDocumentsTransactionsCaller = new RemoteMethodCaller("documents", "getDocumentsTransactions");
+            getDocumentsTransactionsCaller.AddArg("documentIds", typeof(List<Guid>));
         }
 
         public IServiceMethodCall<List<AbstractDocumentListRecord>> GetIncomingDocumentsRecordsByIds(DocumentType documentType, List<Guid> ids) {
@@ -86,6 +94,10 @@ namespace Brarovo.Data {
 
         public IServiceMethodCall<Dictionary<Guid, decimal>> GetBuyersBalances(DateTime date) {
             return getBuyersBalancesCaller.CreateCall<Dictionary<Guid, decimal>>(new object[]{date});
+        }
+
+        public IServiceMethodCall<Dictionary<Guid, List<StoreTransactionInfo>>> GetDocumentsTransactions(List<Guid> documentIds) {
+            return getDocumentsTransactionsCaller.CreateCall<Dictionary<Guid, List<StoreTransactionInfo>>>(new object[]{documentIds});
         }
     }
 }

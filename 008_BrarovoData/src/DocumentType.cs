@@ -39,6 +39,16 @@ namespace Brarovo.Data
 			return name.GetHashCode();
 		}
 
+		public static bool operator ==(DocumentType left, DocumentType right)
+		{
+			return Equals(left, right);
+		}
+
+		public static bool operator !=(DocumentType left, DocumentType right)
+		{
+			return !Equals(left, right);
+		}
+
 		public override string ToString()
 		{
 			return name;

@@ -39,12 +39,53 @@ namespace Brarovo.Data
 		}
 
 		public abstract DocumentType DocumentType { get; }
+
+		/// <summary>
+		/// The document's lines.
+		/// </summary>
+		public IEnumerable<IDocumentItem> DocItems
+		{
+			get { return GetDocItems(); }
+		}
+
+		/// <summary>
+		/// The store of the whole document; null where its lines name their stores.
+		/// </summary>
+		public virtual Store DocStore
+		{
+			get { return null; }
+		}
+
+		/// <summary>
+		/// The account that the document's goods go to.
+		/// </summary>
+		public virtual Account DocAccount
+		{
+			get { return null; }
+		}
+
+		protected virtual IEnumerable<IDocumentItem> GetDocItems()
+		{
+			return new IDocumentItem[0];
+		}
+	}
+
+	/// <summary>
+	/// A line of a document: an amount of a product.
+	/// </summary>
+	public interface IDocumentItem
+	{
+		Guid Id { get; }
+
+		decimal Amount { get; }
+
+		Product Product { get; }
 	}
 
 	/// <summary>
 	/// A line of a document that moves goods at their cost: an amount of a product (of a size, in a package).
 	/// </summary>
-	public class IncomingDocumentItem : Entity
+	public class IncomingDocumentItem : Entity, IDocumentItem
 	{
 		private int num;
 		private Product product;
@@ -123,9 +164,14 @@ namespace Brarovo.Data
 		{
 		}
 
-		public List<IncomingDocumentItem> DocItems
+		public new List<IncomingDocumentItem> DocItems
 		{
 			get { return docItems; }
+		}
+
+		protected override IEnumerable<IDocumentItem> GetDocItems()
+		{
+			return docItems;
 		}
 	}
 
@@ -317,6 +363,16 @@ namespace Brarovo.Data
 			get { return accountTo; }
 		}
 
+		public override Store DocStore
+		{
+			get { return store; }
+		}
+
+		public override Account DocAccount
+		{
+			get { return accountTo; }
+		}
+
 		public override DocumentType DocumentType
 		{
 			get { return DocumentType.WRITEOFF_DOCUMENT; }
@@ -326,7 +382,7 @@ namespace Brarovo.Data
 	/// <summary>
 	/// A line of an invoice: an amount of a product (in a package) with its price, VAT and sum.
 	/// </summary>
-	public abstract class InvoiceItem : Entity
+	public abstract class InvoiceItem : Entity, IDocumentItem
 	{
 		private int num;
 		private Product product;
@@ -498,6 +554,16 @@ namespace Brarovo.Data
 		public List<InvoiceItem> Items
 		{
 			get { return items; }
+		}
+
+		public override Store DocStore
+		{
+			get { return defaultStore; }
+		}
+
+		protected override IEnumerable<IDocumentItem> GetDocItems()
+		{
+			return items;
 		}
 	}
 

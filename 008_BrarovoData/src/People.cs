@@ -46,7 +46,7 @@ namespace Brarovo.Data
 		private string swiftBic;
 		private string registrationNumber;
 
-		protected JurPerson()
+		public JurPerson()
 		{
 		}
 

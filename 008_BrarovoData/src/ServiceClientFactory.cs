@@ -19,6 +19,8 @@ namespace Brarovo.Data
 		private static readonly Lazy<IPriceListUpdateService> priceListUpdateService = new Lazy<IPriceListUpdateService>(() => new PriceListUpdateService());
 		private static readonly Lazy<ISessionService> sessionService = new Lazy<ISessionService>(() => new SessionService());
 		private static readonly Lazy<IStoreService> storeService = new Lazy<IStoreService>(() => new StoreService());
+		private static readonly Lazy<IOlapReportService> olapReportService = new Lazy<IOlapReportService>(() => new OlapReportService());
+		private static readonly Lazy<ISalesReportService> salesReportService = new Lazy<ISalesReportService>(() => new SalesReportService());
 
 		public static IDocumentService DocumentService { get { return documentService.Value; } }
 
@@ -41,5 +43,9 @@ namespace Brarovo.Data
 		public static ISessionService SessionService { get { return sessionService.Value; } }
 
 		public static IStoreService StoreService { get { return storeService.Value; } }
+
+		public static IOlapReportService OlapReportService { get { return olapReportService.Value; } }
+
+		public static ISalesReportService SalesReportService { get { return salesReportService.Value; } }
 	}
 }

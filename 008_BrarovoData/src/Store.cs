@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Brarovo.Framework.Data;
 
 namespace Brarovo.Data
@@ -55,6 +57,14 @@ namespace Brarovo.Data
 			return departmentEntity;
 		}
 
+		/// <summary>
+		/// The legal person of the store's department.
+		/// </summary>
+		public JurPerson GetJurPerson()
+		{
+			return departmentEntity.GetJurPerson();
+		}
+
 		public override string ToString()
 		{
 			return name;
@@ -71,6 +81,13 @@ namespace Brarovo.Data
 		private string description;
 		private string registrationNumber;
 		private JurPerson jurPerson;
+		private string address;
+		private string accountingReasonCode;
+
+		/// <summary>
+		/// The name that stands for all the departments of the corporation.
+		/// </summary>
+		public const string ALL_DEPARTMENT_ENTITIES = "All departments";
 
 		protected DepartmentEntity()
 		{
@@ -99,6 +116,24 @@ namespace Brarovo.Data
 		public string RegistrationNumber
 		{
 			get { return registrationNumber; }
+		}
+
+		public string Address
+		{
+			get { return address; }
+		}
+
+		public string AccountingReasonCode
+		{
+			get { return accountingReasonCode; }
+		}
+
+		/// <summary>
+		/// The stores of the department, as the entity cache holds them.
+		/// </summary>
+		public IEnumerable<Store> GetDepartmentStoresByHierarchy()
+		{
+			return EntityManager.INSTANCE.GetAll<Store>().Where(store => Equals(store.GetDepartmentEntity()));
 		}
 
 		/// <summary>

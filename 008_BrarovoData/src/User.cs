@@ -1,3 +1,4 @@
+using System.Linq;
 using Brarovo.Framework.Data;
 
 namespace Brarovo.Data
@@ -246,6 +247,15 @@ namespace Brarovo.Data
 		public string RegistrationNumber
 		{
 			get { return registrationNumber; }
+		}
+
+		/// <summary>
+		/// The store that the user stands for as its supplier, if any.
+		/// </summary>
+		public bool TryGetRepresentedStore(out Store store)
+		{
+			store = EntityManager.INSTANCE.GetAll<Store>().FirstOrDefault(s => Equals(s.RepresentativeSupplier));
+			return store != null;
 		}
 	}
 }

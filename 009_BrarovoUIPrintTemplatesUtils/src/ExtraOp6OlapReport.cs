@@ -6,7 +6,7 @@ namespace Brarovo.UI.PrintTemplates.Utils
     using Framework.Common;
     using PrintTemplates.Reports.OP6;
     using Brarovo.Common.Data;
-    using Data;
+    using Brarovo.Data;
 
     public class ExtraOp6OlapReport : Op6OlapReport
     {

@@ -1,7 +1,7 @@
 namespace Brarovo.UI.PrintTemplates.Utils
 {
     using System;
-    using Data;
+    using Brarovo.Data;
     using Framework.Common;
     using Framework.Data;
     using PrintTemplates.Reports.OP6;

@@ -5,7 +5,7 @@ namespace Brarovo.UI
 {
     /// <summary>
     /// What the back office shows for the kind of server that it works with: a single restaurant's (RMS),
-    /// whose franchise is always all its departments, or an office's; the database figures that it hides.
+    /// whose franchise is always all its departments, or a chain's office; the database figures that it hides.
     /// </summary>
     public class VisualConfiguration
     {
@@ -17,6 +17,8 @@ namespace Brarovo.UI
         }
 
         public bool IsRMS { get; set; }
+
+        public bool IsChain { get; set; }
 
         public ICollection<DBInfoParameter> NotAllowedParameters { get; private set; }
     }

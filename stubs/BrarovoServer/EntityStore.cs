@@ -7,6 +7,7 @@
  * field=value pairs, all separated by ';'. Fields are named as the class
  * declares them (those of its base classes too, such as id). A field holding an entity takes that
  * entity's id; a list field takes ids separated by ','; any line may name entities of lines below it.
+ * The server's own records (those of this program, namespace BrarovoServer) are named by their class name too.
  * A field of a type whose values are its static fields (ExternalDocumentType) takes the value's name.
  * A field of an object that the entity holds (not an entity) is named by its path: card.slip=7780000000011.
  * Fields left out keep their initial value. Lines "Setting; name=value" give the services settings.

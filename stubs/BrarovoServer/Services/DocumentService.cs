@@ -1,7 +1,7 @@
 /*
  * Stands in for the server's "documents" service (client: 008's DocumentService, through ServiceClientFactory):
  * the list rows kept in the store, and the documents kept there with their rows, costs and transactions
- * (StoreLedger).
+ * (StoreLedger); a document's list row names the stores that it moves goods in.
  */
 using System;
 using System.Collections.Generic;
@@ -23,9 +23,16 @@ namespace BrarovoServer.Services
 
         public List<AbstractDocumentListRecord> GetIncomingDocumentsRecords(DocumentType documentType, DateTime dateFrom, DateTime dateTo)
         {
-            return new StoreLedger(store).Documents
+            var ledger = new StoreLedger(store);
+            return ledger.Documents
                 .Where(d => d.DocumentType.Equals(documentType) && d.DateIncoming.Date >= dateFrom.Date && d.DateIncoming.Date <= dateTo.Date)
-                .Select(ToRecord).ToList();
+                .Select(d =>
+                {
+                    var record = ToRecord(d);
+                    record.StoresList = ledger.Movements(d).Select(movement => movement.Store).Where(s => s != null).Distinct();
+                    return record;
+                })
+                .ToList();
         }
 
         public List<AbstractDocument> GetDocuments(DocumentType documentType, List<Guid> ids)
@@ -38,6 +45,12 @@ namespace BrarovoServer.Services
             var ledger = new StoreLedger(store);
             return store.All<AbstractDocument>().Where(d => documentIds.Contains(d.Id))
                 .SelectMany(d => ledger.ItemsCosts(d)).ToDictionary(cost => cost.Key, cost => cost.Value);
+        }
+
+        public Dictionary<Guid, List<StoreTransactionInfo>> GetDocumentsTransactions(List<Guid> documentIds)
+        {
+            var ledger = new StoreLedger(store);
+            return store.All<AbstractDocument>().Where(d => documentIds.Contains(d.Id)).ToDictionary(d => d.Id, ledger.Transactions);
         }
 
         public List<StoreTransactionInfo> GetDocumentTransactions(Guid documentId)
