@@ -6,33 +6,13 @@ using Brarovo.Framework.Data;
 namespace Brarovo.Common
 {
     /// <summary>
-    /// How the company's server is set up, and the company: the corporation, its legal person (the first of the
-    /// corporation's in the entity cache) with that person's department, and the names of its leader and
-    /// accountant (the server properties "leaderName" and "accountantName").
+    /// How the company's server is set up, and the company.
     /// </summary>
     public class CompanySetup
     {
         public static readonly CompanySetup INSTANCE = new CompanySetup();
 
         private static bool? replicationConfigured;
-
-        private CompanySetup()
-        {
-            JurPerson = EntityManager.INSTANCE.GetAll<JurPerson>().FirstOrDefault(person => Equals(person.Parent, Corporation));
-            Department = EntityManager.INSTANCE.GetAll<DepartmentEntity>().FirstOrDefault(department => JurPerson != null && Equals(department.GetJurPerson(), JurPerson));
-            LeaderName = ServiceClientFactory.BrarovoSetupService.GetServerProperty("leaderName").CallSync();
-            AccountantName = ServiceClientFactory.BrarovoSetupService.GetServerProperty("accountantName").CallSync();
-        }
-
-        public static CompanySetup INSTANCE
-        {
-            get { return new CompanySetup(); }
-        }
-
-        public static CorporatedEntity Corporation
-        {
-            get { return EntityManager.INSTANCE.GetSingleton<CorporatedEntity>(); }
-        }
 
         /// <summary>
         /// The icon of the program's windows.
@@ -42,13 +22,24 @@ namespace Brarovo.Common
             get { return SystemIcons.Application; }
         }
 
-        public JurPerson JurPerson { get; private set; }
-
-        public DepartmentEntity Department { get; private set; }
-
-        public string LegalName
+        /// <summary>
+        /// The company's legal person: the first of the corporation's in the entity cache.
+        /// </summary>
+        public JurPerson JurPerson
         {
-            get { return JurPerson == null ? null : JurPerson.NameLocal; }
+            get { return EntityManager.INSTANCE.GetAll<JurPerson>().FirstOrDefault(person => Equals(person.Parent, Corporation)); }
+        }
+
+        /// <summary>
+        /// The department of the company's legal person.
+        /// </summary>
+        public DepartmentEntity Department
+        {
+            get
+            {
+                var jurPerson = JurPerson;
+                return EntityManager.INSTANCE.GetAll<DepartmentEntity>().FirstOrDefault(department => jurPerson != null && Equals(department.GetJurPerson(), jurPerson));
+            }
         }
 
         public string LegalAddress
@@ -61,9 +52,18 @@ namespace Brarovo.Common
             get { return JurPerson == null ? null : JurPerson.Inn; }
         }
 
-        public string LeaderName { get; private set; }
+        /// <summary>
+        /// The names of the company's leader and accountant (the server properties "leaderName" and "accountantName").
+        /// </summary>
+        public string LeaderName
+        {
+            get { return ServiceClientFactory.BrarovoSetupService.GetServerProperty("leaderName").CallSync(); }
+        }
 
-        public string AccountantName { get; private set; }
+        public string AccountantName
+        {
+            get { return ServiceClientFactory.BrarovoSetupService.GetServerProperty("accountantName").CallSync(); }
+        }
 
         /// <summary>
         /// The corporation that the company's legal persons belong to, as the entity cache holds it.
