@@ -18,7 +18,7 @@ namespace Brarovo
     /// the documents (of the kinds that the chosen report takes) of the period; Build makes the report of the
     /// chosen session (OP-6) or of the ticked documents, per document or as a summary of the period, and shows
     /// its pages through the report engine. Header shows the heading that the forms get for the stores,
-    /// departments, the user or the legal person chosen below.
+    /// departments, the user or the legal person ticked on the right.
     /// </summary>
     public class ReportsForm : Form
     {
@@ -88,7 +88,7 @@ namespace Brarovo
         private readonly CheckedListBox documents = new CheckedListBox { Name = "documents", Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
         private readonly CheckBox summary = new CheckBox { Name = "summary", Text = "Summary of the period", AutoSize = true };
         private readonly Button build = new Button { Name = "build", Text = "Build" };
-        private readonly ListBox headerSources = new ListBox { Name = "headerSources", Dock = DockStyle.Fill, SelectionMode = SelectionMode.MultiExtended, IntegralHeight = false };
+        private readonly CheckedListBox headerSources = new CheckedListBox { Name = "headerSources", Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
         private readonly Button header = new Button { Name = "header", Text = "Header" };
         private readonly TextBox headerText = new TextBox { Name = "headerText", Dock = DockStyle.Bottom, Height = 80, Multiline = true, ReadOnly = true };
 
@@ -242,11 +242,11 @@ namespace Brarovo
         }
 
         /// <summary>
-        /// Shows the heading of the chosen stores, departments, user or legal person.
+        /// Shows the heading of the ticked stores, departments, user or legal person.
         /// </summary>
         public void ShowHeader()
         {
-            var chosen = headerSources.SelectedItems.Cast<Item>().Select(item => item.Value).ToList();
+            var chosen = headerSources.CheckedItems.Cast<Item>().Select(item => item.Value).ToList();
             PrintTemplateHeaderSettings settings;
             if (chosen.Count > 0 && chosen.All(value => value is Store))
                 settings = PrintTemplateHeaderSettingsHelper.Create(chosen.Cast<Store>().ToArray());

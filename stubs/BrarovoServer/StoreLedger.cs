@@ -51,7 +51,10 @@ namespace BrarovoServer
             return AllMovements(document).Where(movement => movement.Product.Type == null || movement.Product.Type.Accountable);
         }
 
-        private IEnumerable<Movement> AllMovements(AbstractDocument document)
+        /// <summary>
+        /// The movements of each line of the document, of goods kept in stock or not (dishes).
+        /// </summary>
+        public IEnumerable<Movement> AllMovements(AbstractDocument document)
         {
             var invoice = document as AbstractInvoice;
             if (invoice != null)

@@ -209,10 +209,9 @@ namespace Reports.Tests
 
         private string Header(params string[] items)
         {
-            var list = Find<ListBox>("headerSources");
-            list.ClearSelected();
+            var list = Find<CheckedListBox>("headerSources");
             for (var i = 0; i < list.Items.Count; i++)
-                list.SetSelected(i, items.Contains(list.Items[i].ToString()));
+                list.SetItemChecked(i, items.Contains(list.Items[i].ToString()));
             form.ShowHeader();
             return string.Join(" / ", Find<TextBox>("headerText").Lines);
         }

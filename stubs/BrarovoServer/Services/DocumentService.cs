@@ -29,7 +29,7 @@ namespace BrarovoServer.Services
                 .Select(d =>
                 {
                     var record = ToRecord(d);
-                    record.StoresList = ledger.Movements(d).Select(movement => movement.Store).Where(s => s != null).Distinct();
+                    record.StoresList = ledger.AllMovements(d).Select(movement => movement.Store).Where(s => s != null).Distinct();
                     return record;
                 })
                 .ToList();
