@@ -90,6 +90,14 @@ namespace Brarovo.Common
         }
 
         /// <summary>
+        /// The company's name (the server property "companyName").
+        /// </summary>
+        public string CompanyName
+        {
+            get { return ServiceClientFactory.BrarovoSetupService.GetServerProperty("companyName").CallSync(); }
+        }
+
+        /// <summary>
         /// Whether the office replicates with a web archive (the server property "replication-configured"):
         /// then the settings that the archive owns are not edited here.
         /// </summary>

@@ -121,7 +121,10 @@ namespace Brarovo.Framework.UI.Common
         {
             base.OnEditValueChanged();
             if (View != null)
+            {
                 View.RefreshData();
+                View.ActiveFilter.OnChanged();
+            }
         }
 
         private GridView View

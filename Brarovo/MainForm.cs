@@ -4,6 +4,7 @@ using Brarovo.Framework.Data;
 using Brarovo.Framework.UI.Common;
 using Brarovo.UI;
 using Brarovo.UI.DbMaintenance;
+using Brarovo.UI.DiscountCards;
 using Brarovo.UI.Franchise;
 
 namespace Brarovo
@@ -34,6 +35,7 @@ namespace Brarovo
             menu.Items.Add(settings);
             menu.Items.Add(new ToolStripMenuItem("Print templates", null, (s, e) => new PrintTemplatesForm { MdiParent = this }.Show()));
             menu.Items.Add(new ToolStripMenuItem("Reports", null, (s, e) => new ReportsForm { MdiParent = this }.Show()));
+            menu.Items.Add(new ToolStripMenuItem("Дисконтные карты", null, (s, e) => ShowDiscountCards()));
             Controls.Add(menu);
         }
 
@@ -47,6 +49,22 @@ namespace Brarovo
             if (settingsForm == null || settingsForm.IsDisposed)
                 settingsForm = new SettingsForm { MdiParent = this };
             return settingsForm.Open(page);
+        }
+
+        /// <summary>
+        /// The discount-card list (003) in a window of its own (it is wider than the space between the panels), filled
+        /// from the entity cache; the cache is read before the list listens to its changes, as the list takes changes
+        /// only once it holds its data.
+        /// </summary>
+        private void ShowDiscountCards()
+        {
+            var cards = EntityManager.INSTANCE.GetAll<DiscountCard>();
+            var cardTypes = EntityManager.INSTANCE.GetAllNotDeleted<DiscountCardType>();
+            var list = new DiscountCardList { Dock = DockStyle.Fill };
+            list.SetData(cards, cardTypes);
+            var form = new Form { Text = "Дисконтные карты", ClientSize = list.Size };
+            form.Controls.Add(list);
+            form.Show(this);
         }
     }
 }

@@ -9,6 +9,7 @@ using Brarovo.UI;
 using Brarovo.Licensing.Client;
 using Brarovo.PriceListItemRepositoryImplementation;
 using Brarovo.UI.Common;
+using Brarovo.UI.Common.CardProcessing;
 
 namespace Brarovo
 {
@@ -65,6 +66,9 @@ namespace Brarovo
                 var phonePanel = new PhonePanel(phoneHosting) { Dock = DockStyle.Right };
                 mainForm.Controls.Add(phonePanel);
                 mainForm.Controls.Add(CardReaders.CreateStatusStrip());
+                // The card-swipe dialog of the discount-card editor receives what the card readers read.
+                CardReaders.CardRolled += CardSlideDialog.OnCardRolled;
+                CardReaders.CardRollFailed += CardSlideDialog.OnCardRollFailed;
                 CardReaders.Start();
                 phoneHosting.StartHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Softphone"));
                 Application.Run(mainForm);

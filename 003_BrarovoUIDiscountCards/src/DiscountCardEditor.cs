@@ -159,6 +159,7 @@ namespace Brarovo.UI.DiscountCards
             {
                 errorProvider.SetError(buttonEditCardNum, Resources.CardNumberIsEmptyError);
                 buttonEditCardNum.Focus();
+                return false;
             }
             else if (ExistCardNumber(buttonEditCardNum.Text, cardRecord.Id))
             {

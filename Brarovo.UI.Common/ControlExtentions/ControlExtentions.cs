@@ -1,7 +1,10 @@
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using System;
 using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Views.Base;
+using Brarovo.Framework.Data;
 
 namespace Brarovo.UI.Common.ControlExtentions
 {
@@ -14,6 +17,35 @@ namespace Brarovo.UI.Common.ControlExtentions
         {
             if (condition)
                 appearance.Font = new Font(appearance.Font ?? Control.DefaultFont, FontStyle.Strikeout);
+        }
+
+        /// <summary>
+        /// Strikes the cell's text out where its row is deleted.
+        /// </summary>
+        public static void StrikeOutDeletable(this RowCellCustomDrawEventArgs e, IDeletable record)
+        {
+            e.Appearance.StrikeOutIf(record != null && record.Deleted);
+        }
+
+        /// <summary>
+        /// Calls the handler, on the control's thread, for each change of an entity of type T in the entity cache,
+        /// until the control is disposed.
+        /// </summary>
+        public static void SubscribeEntityListener<T>(this Control owner, Action<T, EntityEventType> handler) where T : class
+        {
+            var manager = EntityManager.INSTANCE;
+            EntityEventHandler listener = (entity, eventType) =>
+            {
+                var changed = entity as T;
+                if (changed == null || owner.IsDisposed)
+                    return;
+                if (owner.InvokeRequired)
+                    owner.BeginInvoke(new Action(() => handler(changed, eventType)));
+                else
+                    handler(changed, eventType);
+            };
+            manager.EntityChanged += listener;
+            owner.Disposed += (s, e) => manager.EntityChanged -= listener;
         }
 
         /// <summary>

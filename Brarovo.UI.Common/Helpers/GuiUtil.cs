@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.UI.Common.Properties;
@@ -22,6 +23,28 @@ namespace Brarovo.UI.Common.Helpers
         public static DialogResult ShowMessageBox(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(owner, text, caption, buttons, icon);
+        }
+
+        public static DialogResult ShowOkCancelMessageBox(IWin32Window owner, string text)
+        {
+            return MessageBox.Show(owner, text, Resources.MessageCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
+        /// A question with the given caption, answered by the button named yesCaption (Yes) or by Cancel (No).
+        /// </summary>
+        public static DialogResult ShowConfirmationDialog(IWin32Window owner, string question, string caption, string yesCaption)
+        {
+            using (var form = new Form { Text = caption, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false,
+                ShowInTaskbar = false, StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(380, 110) })
+            {
+                var yes = new Button { Text = yesCaption, DialogResult = DialogResult.Yes, Location = new Point(212, 76) };
+                var no = new Button { Text = Resources.ButtonCancel, DialogResult = DialogResult.No, Location = new Point(293, 76) };
+                form.Controls.AddRange(new Control[] { new Label { Text = question, Location = new Point(12, 12), Size = new Size(356, 56) }, yes, no });
+                form.AcceptButton = yes;
+                form.CancelButton = no;
+                return form.ShowDialog(owner);
+            }
         }
 
         public static void ShowInfoMessage(Control owner, string text)

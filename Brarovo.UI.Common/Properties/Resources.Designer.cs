@@ -115,5 +115,35 @@ namespace Brarovo.UI.Common.Properties
         {
             get { return ResourceManager.GetString("PeriodTo", resourceCulture); }
         }
+
+        public static string CardSlideDialogCaption
+        {
+            get { return ResourceManager.GetString("CardSlideDialogCaption", resourceCulture); }
+        }
+
+        public static string CardSlideDialogPrompt
+        {
+            get { return ResourceManager.GetString("CardSlideDialogPrompt", resourceCulture); }
+        }
+
+        public static string CardSlideDialogFailed
+        {
+            get { return ResourceManager.GetString("CardSlideDialogFailed", resourceCulture); }
+        }
+
+        public static string ConfirmDeletionForAllSelectedRecords
+        {
+            get { return ResourceManager.GetString("ConfirmDeletionForAllSelectedRecords", resourceCulture); }
+        }
+
+        public static string DeleteActionCaption
+        {
+            get { return ResourceManager.GetString("DeleteActionCaption", resourceCulture); }
+        }
+
+        public static string YesButtonCaption
+        {
+            get { return ResourceManager.GetString("YesButtonCaption", resourceCulture); }
+        }
     }
 }

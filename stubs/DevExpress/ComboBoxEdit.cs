@@ -333,7 +333,7 @@ namespace DevExpress.XtraEditors
 
         protected virtual ListBox CreatePopupList()
         {
-            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None };
+            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None, Font = Font };
             foreach (var item in Properties.Items)
                 list.Items.Add(item);
             list.SelectedIndex = SelectedIndex;

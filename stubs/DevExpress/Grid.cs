@@ -909,6 +909,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     e.Value = GetRowCellValue(e.RowIndex, shownColumns[e.ColumnIndex]);
             };
             grid.CellFormatting += GridCellFormatting;
+            grid.CellPainting += GridCellPainting;
             grid.CurrentCellChanged += (s, e) =>
             {
                 if (grid.CurrentCell != null && grid.CurrentCell.RowIndex != focusedRowHandle)
@@ -1015,6 +1016,22 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.CellStyle.ForeColor = appearance.ForeColor;
             if (appearance.Font != null)
                 e.CellStyle.Font = appearance.Font;
+        }
+
+        /// <summary>
+        /// Mono draws no struck-out text: the line goes over the text of a cell whose font is struck out.
+        /// </summary>
+        private static void GridCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.CellStyle.Font == null || !e.CellStyle.Font.Strikeout)
+                return;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            var width = TextRenderer.MeasureText(Convert.ToString(e.FormattedValue), e.CellStyle.Font).Width;
+            var y = e.CellBounds.Top + e.CellBounds.Height / 2;
+            var selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            using (var pen = new Pen(selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor))
+                e.Graphics.DrawLine(pen, e.CellBounds.Left + 2, y, e.CellBounds.Left + 2 + Math.Min(width, e.CellBounds.Width - 4), y);
+            e.Handled = true;
         }
 
         private void MoveCurrentCell(int rowHandle, GridColumn column)

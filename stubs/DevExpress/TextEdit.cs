@@ -254,6 +254,17 @@ namespace DevExpress.XtraEditors.Repository
         public bool ValidateOnEnterKey { get; set; }
 
         public DefaultBoolean AllowNullInput { get; set; }
+
+        /// <summary>
+        /// A key typed in an editor of these settings.
+        /// </summary>
+        public event KeyPressEventHandler KeyPress;
+
+        internal void OnKeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (KeyPress != null)
+                KeyPress(sender, e);
+        }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -414,6 +425,7 @@ namespace DevExpress.XtraEditors
             textBox.Enter += (s, e) => { if (!textBox.ReadOnly) SetText(EditText); };
             textBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) CommitText(); };
             textBox.Validating += (s, e) => OnValidating(e);
+            textBox.KeyPress += (s, e) => Properties.OnKeyPress(this, e);
             Controls.Add(textBox);
             Size = new Size(100, 20);
             UpdateDisplay();
@@ -553,7 +565,8 @@ namespace DevExpress.XtraEditors
             foreach (var editorButton in Properties.Buttons)
             {
                 var kind = editorButton;
-                var button = new Button { Dock = DockStyle.Right, Width = 18, Text = Glyph(kind.Kind), TabStop = false, FlatStyle = FlatStyle.Flat, Visible = kind.Visible };
+                var button = CreateGlyphButton(Glyph(kind.Kind));
+                button.Visible = kind.Visible;
                 button.Click += (s, e) =>
                 {
                     if (kind.Kind == ButtonPredefines.Combo || kind.Kind == ButtonPredefines.DropDown)
@@ -599,9 +612,21 @@ namespace DevExpress.XtraEditors
 
         protected virtual IEnumerable<Control> CreateButtons()
         {
-            var button = new Button { Dock = DockStyle.Right, Width = 18, Text = "▾", TabStop = false, FlatStyle = FlatStyle.Flat };
+            var button = CreateGlyphButton("▾");
             button.Click += (s, e) => OnButtonClick();
             yield return button;
+        }
+
+        /// <summary>
+        /// A button at the editor's right showing the glyph (drawn by hand: Mono leaves no room for text on so
+        /// narrow a button).
+        /// </summary>
+        protected static Button CreateGlyphButton(string glyph)
+        {
+            var button = new Button { Dock = DockStyle.Right, Width = 18, TabStop = false, FlatStyle = FlatStyle.Flat };
+            button.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, glyph, button.Font, button.ClientRectangle,
+                button.Enabled ? button.ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            return button;
         }
 
         protected virtual void OnButtonClick()

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Brarovo.UI.Common.Helpers;
 
@@ -41,6 +44,26 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
 
         public bool UseMultyColumnSortHelper { get; set; }
 
+        /// <summary>
+        /// Whether the column widths are kept when the grid closes (with RestoreLayout).
+        /// </summary>
+        public bool SaveLayout { get; set; } = true;
+
+        /// <summary>
+        /// The text shown over the grid while it has no rows.
+        /// </summary>
+        public string EmptyGridLabel { get; set; }
+
+        public Font EmptyGridLabelFont { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (RowCount == 0 && !string.IsNullOrEmpty(EmptyGridLabel))
+                TextRenderer.DrawText(e.Graphics, EmptyGridLabel, EmptyGridLabelFont ?? Font, ClientRectangle, SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+        }
+
         public void UpdateSettings()
         {
             if (!RestoreLayout || !File.Exists(LayoutPath))
@@ -59,7 +82,7 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            if (RestoreLayout && Columns.Count > 0 && !RecreatingHandle)
+            if (RestoreLayout && SaveLayout && Columns.Count > 0 && !RecreatingHandle)
             {
                 Directory.CreateDirectory(RMSLayoutSaveHelper.GetSaveDir());
                 File.WriteAllLines(LayoutPath, Columns.Cast<DataGridViewColumn>().Where(c => !string.IsNullOrEmpty(c.Name)).Select(c => c.Name + "=" + c.Width + ";" + c.FillWeight.ToString(CultureInfo.InvariantCulture)));
@@ -79,8 +102,36 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         }
     }
 
+    public class FocusedDataRecordChangedEventArgs : EventArgs
+    {
+        public FocusedDataRecordChangedEventArgs(int focusedRowHandle)
+        {
+            FocusedRowHandle = focusedRowHandle;
+        }
+
+        public int FocusedRowHandle { get; private set; }
+    }
+
+    /// <summary>
+    /// A column that may carry the id of the data that it shows.
+    /// </summary>
+    public class BrarovoGridColumn : GridColumn
+    {
+        public object BoundedDataId { get; set; }
+    }
+
     public class BrarovoGridView : GridView
     {
+        public BrarovoGridView()
+        {
+            FocusedRowChanged += (s, e) => FocusedDataRecordChanged?.Invoke(this, new FocusedDataRecordChangedEventArgs(e.FocusedRowHandle));
+        }
+
+        /// <summary>
+        /// The focus moved to another row (or to none).
+        /// </summary>
+        public event EventHandler<FocusedDataRecordChangedEventArgs> FocusedDataRecordChanged;
+
         public bool AllowCopy { get; set; }
 
         public bool AllowCut { get; set; }
@@ -101,6 +152,24 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public static T GetRow<T>(this GridView view, int rowHandle) where T : class
         {
             return view.GetRow(rowHandle) as T;
+        }
+
+        /// <summary>
+        /// The rows of the selected row handles.
+        /// </summary>
+        public static IEnumerable<T> GetSelectedRecords<T>(this GridView view) where T : class
+        {
+            return view.GetSelectedRows().Select(handle => view.GetRow(handle)).OfType<T>();
+        }
+
+        /// <summary>
+        /// The rows that the grid's view shows, in its order (only the selected ones where selectedOnly).
+        /// </summary>
+        public static IEnumerable<T> GetRows<T>(this GridControl grid, bool selectedOnly) where T : class
+        {
+            var view = (GridView)grid.MainView;
+            var handles = selectedOnly ? view.GetSelectedRows() : Enumerable.Range(0, view.RowCount);
+            return handles.Select(handle => view.GetRow(handle)).OfType<T>();
         }
     }
 

@@ -43,8 +43,8 @@ namespace Brarovo.UI.PrintTemplates.Documents.DiscountCards
     public class DiscountCardsTemplateContainer : TemplateContainer
     {
         public DiscountCardsTemplateContainer(DiscountCardsTemplateProperties properties, List<DiscountCardsTemplateItem> items)
-            : base("DiscountCards", "Discount cards",
-                new[] { "{Properties.CompanyTitle}", "Discount cards on {Properties.Date}", "{Items.Number} | {Items.OwnerName} | {Items.CardTypeName}" },
+            : base("DiscountCards", "Дисконтные карты",
+                new[] { "{Properties.CompanyTitle}", "Дисконтные карты на {Properties.Date}", "{Items.Number} | {Items.OwnerName} | {Items.CardTypeName}" },
                 new Dictionary<string, object> { { "Properties", properties }, { "Items", items } })
         {
         }
