@@ -66,6 +66,8 @@ namespace Brarovo
                 var phonePanel = new PhonePanel(phoneHosting) { Dock = DockStyle.Right };
                 mainForm.Controls.Add(phonePanel);
                 mainForm.Controls.Add(CardReaders.CreateStatusStrip());
+                // The menu spans the window's whole width above the panels (docked first), so that all its items show.
+                mainForm.MainMenuStrip.SendToBack();
                 // The card-swipe dialog of the discount-card editor receives what the card readers read.
                 CardReaders.CardRolled += CardSlideDialog.OnCardRolled;
                 CardReaders.CardRollFailed += CardSlideDialog.OnCardRollFailed;

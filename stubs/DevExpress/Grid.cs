@@ -1023,7 +1023,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         private static void GridCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (e.RowIndex < 0 || e.CellStyle.Font == null || !e.CellStyle.Font.Strikeout)
+            if (e.RowIndex < 0 || e.CellStyle.Font == null || !e.CellStyle.Font.Strikeout || !(e.FormattedValue is string))
                 return;
             e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
             var width = TextRenderer.MeasureText(Convert.ToString(e.FormattedValue), e.CellStyle.Font).Width;
