@@ -70,6 +70,8 @@ namespace Brarovo.UI.Common
 
         private void Close(TabPage tab)
         {
+            // The focus leaves the tab first: Mono's tab control fails to move it from a removed last tab.
+            tabs.Focus();
             tabs.TabPages.Remove(tab);
             tab.Dispose();
         }

@@ -47,7 +47,7 @@ namespace Brarovo
         public UserControl OpenSettings(BaseTabPage page)
         {
             if (settingsForm == null || settingsForm.IsDisposed)
-                settingsForm = new SettingsForm { MdiParent = this };
+                settingsForm = new SettingsForm { Owner = this };
             return settingsForm.Open(page);
         }
 

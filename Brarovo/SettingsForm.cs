@@ -15,9 +15,8 @@ namespace Brarovo
         public SettingsForm()
         {
             Text = "Настройки";
-            Width = 960;
-            Height = 720;
-            WindowState = FormWindowState.Maximized;
+            Width = 1040;
+            Height = 880;
             Controls.Add(tabs);
             TabManager.INSTANCE = new TabManager(tabs);
         }

@@ -162,7 +162,8 @@ namespace DevExpress.XtraGrid.Columns
 
     /// <summary>
     /// A column of a grid view: the row's property named FieldName, or, for an unbound column, the value
-    /// that the view's CustomUnboundColumnData gives. A column shows when Visible; VisibleIndex orders it.
+    /// that the view's CustomUnboundColumnData gives (else that property). A column shows when Visible;
+    /// VisibleIndex orders it.
     /// The rows are grouped by the columns with a GroupIndex (0 and up): their equal values stand together.
     /// </summary>
     public class GridColumn
@@ -795,7 +796,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var args = new CustomColumnDataEventArgs(column, listSourceRowIndex, row, null, true);
                 if (CustomUnboundColumnData != null)
                     CustomUnboundColumnData(this, args);
-                return args.Value;
+                if (args.Value != null)
+                    return args.Value;
             }
             var property = column.FieldName == null ? null : properties.Find(column.FieldName, false);
             return property != null ? property.GetValue(row) : null;

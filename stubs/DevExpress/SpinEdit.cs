@@ -103,6 +103,11 @@ namespace DevExpress.XtraEditors
             get { return false; }
         }
 
+        protected override bool ButtonsFromProperties
+        {
+            get { return false; }
+        }
+
         protected override string FormatValue(object value)
         {
             return value == null ? string.Empty : Convert.ToDecimal(value).ToString(Properties.IsFloatValue ? "0.##" : "0", CultureInfo.CurrentCulture);
@@ -125,12 +130,9 @@ namespace DevExpress.XtraEditors
 
         protected override IEnumerable<Control> CreateButtons()
         {
-            var panel = new TableLayoutPanel { Dock = DockStyle.Right, Width = 16, RowCount = 2, ColumnCount = 1, Margin = Padding.Empty };
-            panel.RowStyles.Add(new RowStyle(SizeType.Percent, 50));
-            panel.RowStyles.Add(new RowStyle(SizeType.Percent, 50));
-            panel.Controls.Add(SpinButton("▴", true), 0, 0);
-            panel.Controls.Add(SpinButton("▾", false), 0, 1);
-            yield return panel;
+            var buttons = new SpinButtons { Dock = DockStyle.Right, Width = 16 };
+            buttons.MouseDown += (s, e) => DoSpin(e.Y < buttons.Height / 2);
+            yield return buttons;
         }
 
         private void DoSpin(bool up)
@@ -144,12 +146,20 @@ namespace DevExpress.XtraEditors
                 Value = Properties.Fit(Value + (up ? Properties.Increment : -Properties.Increment));
         }
 
-        private Control SpinButton(string text, bool up)
+        /// <summary>
+        /// The up and down buttons, as the upper and lower half of one control.
+        /// </summary>
+        private sealed class SpinButtons : Control
         {
-            var button = new Button { Dock = DockStyle.Fill, Text = text, TabStop = false, FlatStyle = FlatStyle.Flat, Margin = Padding.Empty, Padding = Padding.Empty };
-            button.Font = new System.Drawing.Font(button.Font.FontFamily, 5f);
-            button.Click += (s, e) => DoSpin(up);
-            return button;
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                var half = Height / 2;
+                ControlPaint.DrawButton(e.Graphics, 0, 0, Width, half, ButtonState.Normal);
+                ControlPaint.DrawButton(e.Graphics, 0, half, Width, Height - half, ButtonState.Normal);
+                var x = Width / 2;
+                e.Graphics.FillPolygon(System.Drawing.Brushes.Black, new[] { new System.Drawing.Point(x - 3, half - 3), new System.Drawing.Point(x + 4, half - 3), new System.Drawing.Point(x, half - 7) });
+                e.Graphics.FillPolygon(System.Drawing.Brushes.Black, new[] { new System.Drawing.Point(x - 3, half + 3), new System.Drawing.Point(x + 4, half + 3), new System.Drawing.Point(x, half + 7) });
+            }
         }
     }
 }

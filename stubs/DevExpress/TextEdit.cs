@@ -553,7 +553,7 @@ namespace DevExpress.XtraEditors
         protected internal override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
-            if (Properties.Buttons.Count == 0 || Properties.Buttons.Count == shownButtons)
+            if (!ButtonsFromProperties || Properties.Buttons.Count == 0 || Properties.Buttons.Count == shownButtons)
                 return;
             foreach (var button in buttons)
             {
@@ -608,6 +608,14 @@ namespace DevExpress.XtraEditors
         protected override bool AllowTextInput
         {
             get { return Properties.TextEditStyle == TextEditStyles.Standard; }
+        }
+
+        /// <summary>
+        /// Whether the editor shows the buttons of Properties.Buttons instead of its own (a spin editor keeps its spin buttons).
+        /// </summary>
+        protected virtual bool ButtonsFromProperties
+        {
+            get { return true; }
         }
 
         protected virtual IEnumerable<Control> CreateButtons()

@@ -88,6 +88,11 @@ namespace DevExpress.XtraEditors
             get { return false; }
         }
 
+        protected override bool ButtonsFromProperties
+        {
+            get { return false; }
+        }
+
         protected override string FormatValue(object value)
         {
             return value is DateTime ? ((DateTime)value).ToString(Properties.TimeFormat, CultureInfo.CurrentCulture) : string.Empty;
