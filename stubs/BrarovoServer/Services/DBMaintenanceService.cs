@@ -3,8 +3,8 @@
  * stand-in's database is its entity store: a backup writes the store's entities to a file in Backups/
  * beside the program, the backup list is that folder, removing a backup deletes its file, and cleaning
  * events removes the old system events. Tasks that only a database server could do (rebuilding indexes,
- * clearing the log, shrinking, restarting) take their time and change nothing. One task runs at a time;
- * GetDBMaintenanceCurrentTask says which.
+ * clearing the log, shrinking, restarting) take their time (the setting maintenanceTaskSeconds, else 3 s) and
+ * change nothing. One task runs at a time; GetDBMaintenanceCurrentTask says which.
  */
 using System;
 using System.Collections.Generic;
@@ -21,13 +21,10 @@ namespace BrarovoServer.Services
     [Service("dbMaintenance")]
     public class DBMaintenanceService
     {
-        private static readonly TimeSpan taskDuration = TimeSpan.FromSeconds(3);
-
         private readonly EntityStore store;
         private readonly string backupFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Backups");
         private DBMaintenanceTaskType currentTask = DBMaintenanceTaskType.Nothing;
         private bool lastFullBackupOK = true;
-        private bool lastPartLogBackupOK = true;
 
         public DBMaintenanceService(EntityStore store)
         {
@@ -41,7 +38,8 @@ namespace BrarovoServer.Services
 
         public DBBackupStatus GetLastBackupStatus()
         {
-            return new DBBackupStatus(lastFullBackupOK, lastPartLogBackupOK);
+            // The stand-in makes no differential or log backups, so none of them failed.
+            return new DBBackupStatus(lastFullBackupOK, true);
         }
 
         public Dictionary<string, DBBackupInfo> GetBackupsList()
@@ -154,9 +152,10 @@ namespace BrarovoServer.Services
             if (currentTask != DBMaintenanceTaskType.Nothing)
                 throw new InvalidOperationException("The database is busy: " + currentTask);
             currentTask = task;
+            var duration = TimeSpan.FromSeconds(double.Parse(store.Setting("maintenanceTaskSeconds") ?? "3", System.Globalization.CultureInfo.InvariantCulture));
             new Thread(() =>
             {
-                Thread.Sleep(taskDuration);
+                Thread.Sleep(duration);
                 lock (store)
                 {
                     try
