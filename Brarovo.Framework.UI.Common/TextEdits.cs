@@ -72,32 +72,10 @@ namespace Brarovo.Framework.UI.Common
     /// A search box over a grid: the grid shows only the rows in one of whose added columns the typed text
     /// stands (in any case); an empty box shows all.
     /// </summary>
-    public class SearchTextEdit : TextEdit
+    public class SearchTextEdit : BrarovoTextEdit
     {
         private readonly List<GridColumn> columns = new List<GridColumn>();
         private GridControl grid;
-
-        public SearchTextEdit()
-            : base(new RepositoryItemSearchTextEdit())
-        {
-        }
-
-        public new RepositoryItemSearchTextEdit Properties
-        {
-            get { return (RepositoryItemSearchTextEdit)base.Properties; }
-        }
-
-        public bool AllowNegativNumber { get; set; }
-
-        public DefaultBoolean AllowNullInput { get; set; }
-
-        public DataType DataType { get; set; }
-
-        public decimal MaxDecimalValue { get; set; }
-
-        public decimal MinDecimalValue { get; set; }
-
-        public bool SelectAllOnEnter { get; set; }
 
         public GridControl Grid
         {
