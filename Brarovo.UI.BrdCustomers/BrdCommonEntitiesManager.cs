@@ -32,16 +32,11 @@ namespace Brarovo.UI.BrdCustomers
     public static class BrdCommonEntitiesHelper
     {
         /// <summary>
-        /// Saves the customer on the server and takes the change into the directory; a failure is shown.
+        /// Saves the customer on the server; the call takes the change into the directory. A failure is shown.
         /// </summary>
         public static bool Save(Customer customer)
         {
-            if (!new AsyncCallHelper().Call(ServiceClientFactory.CustomerService.SaveCustomer(customer)))
-            {
-                return false;
-            }
-            BrdCommonEntitiesManager.Instance.UpdateCustomers();
-            return true;
+            return new AsyncCallHelper().Call(ServiceClientFactory.CustomerService.SaveCustomer(customer));
         }
     }
 }
