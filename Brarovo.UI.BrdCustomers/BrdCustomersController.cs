@@ -1,7 +1,7 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
+using Brarovo.Framework.Data;
 using Brarovo.UI.Common;
 
 namespace Brarovo.UI.BrdCustomers
@@ -25,7 +25,7 @@ namespace Brarovo.UI.BrdCustomers
         /// </summary>
         public bool EditRecord(Guid id)
         {
-            var customer = BrdCommonEntitiesManager.Instance.GetAllCustomers().FirstOrDefault(c => c.Id == id);
+            var customer = EntityManager.INSTANCE.Get<Customer>(id);
             return customer != null && Edit(customer);
         }
 
