@@ -39,11 +39,22 @@ namespace Brarovo
                     return new AssemblyChartDataProvider(EntityManager.INSTANCE.GetAll<AssemblyChart>().Select(chart => (IAssemblyChartData)new AssemblyChartData(chart, department)).ToList());
                 case TemplateModelType.NomenclatureItem:
                 case TemplateModelType.NomenclatureReport:
+                    var invoices = IncomingInvoices();
                     return new NomenclatureItemDataProvider(EntityManager.INSTANCE.GetAll<Product>().OrderBy(product => product.NameLocal)
-                        .Select(product => (INomenclatureItemData)new NomenclatureItemData(product, department)).ToList(), kind == TemplateModelType.NomenclatureReport);
+                        .Select(product => (INomenclatureItemData)new NomenclatureItemData(product, department, invoices)).ToList(), kind == TemplateModelType.NomenclatureReport);
                 default:
                     throw new ArgumentException("No report for " + kind);
             }
+        }
+
+        /// <summary>
+        /// The incoming invoices up to today, read once for all the products' cards.
+        /// </summary>
+        private static List<IncomingInvoice> IncomingInvoices()
+        {
+            var ids = ServiceClientFactory.DocumentService.GetIncomingDocumentsRecords(DocumentType.INCOMING_INVOICE, DateTime.MinValue, DateTime.Today).CallSync()
+                .Select(record => record.DocumentID.Value).ToList();
+            return ServiceClientFactory.DocumentService.GetDocuments(DocumentType.INCOMING_INVOICE, ids).CallSync().OfType<IncomingInvoice>().ToList();
         }
 
         private static List<Store> Stores(DepartmentEntity department)
@@ -366,7 +377,7 @@ namespace Brarovo
         /// </summary>
         private sealed class NomenclatureItemData : INomenclatureItemData
         {
-            public NomenclatureItemData(Product product, DepartmentEntity department)
+            public NomenclatureItemData(Product product, DepartmentEntity department, List<IncomingInvoice> invoices)
             {
                 Product = product;
                 Department = department;
@@ -388,9 +399,7 @@ namespace Brarovo
                         CarbonhidratesOut = (value.CarbohydrateAmount ?? 0) * item.AmountOut * 10
                     };
                 }).ToList();
-                var ids = ServiceClientFactory.DocumentService.GetIncomingDocumentsRecords(DocumentType.INCOMING_INVOICE, DateTime.MinValue, DateTime.Today).CallSync()
-                    .Select(record => record.DocumentID.Value).ToList();
-                SupplierInfos = ServiceClientFactory.DocumentService.GetDocuments(DocumentType.INCOMING_INVOICE, ids).CallSync().OfType<IncomingInvoice>()
+                SupplierInfos = invoices
                     .SelectMany(invoice => invoice.Items.Where(item => item.Product.Equals(product)).Select(item => new SupplierInfo
                     {
                         Product = item.Product,
