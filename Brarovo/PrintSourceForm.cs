@@ -167,23 +167,5 @@ namespace Brarovo
                 return form.ShowDialog(owner) == DialogResult.OK ? box.CheckedItems.Cast<T>().ToList() : new List<T>();
             }
         }
-
-        private sealed class Choice<T>
-        {
-            public Choice(T value, string text)
-            {
-                Value = value;
-                Text = text;
-            }
-
-            public T Value { get; private set; }
-
-            private string Text { get; set; }
-
-            public override string ToString()
-            {
-                return Text;
-            }
-        }
     }
 }

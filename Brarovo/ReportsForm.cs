@@ -34,17 +34,6 @@ namespace Brarovo
             }
         }
 
-        private sealed class Item
-        {
-            public object Value;
-            public string Text;
-
-            public override string ToString()
-            {
-                return Text;
-            }
-        }
-
         private static readonly ReportKind[] kinds =
         {
             new ReportKind { Name = "OP-6", Create = f => new OlapReportBuilder(new Op6OlapReport(f.SessionId, f.SessionDate)) },
@@ -100,13 +89,13 @@ namespace Brarovo
             kind.Items.AddRange(kinds.Cast<object>().ToArray());
             kind.SelectedIndex = 0;
             dateFrom.Value = dateTo.Value = DateTime.Today;
-            conception.Items.Add(new Item { Text = "(all conceptions)" });
-            conception.Items.AddRange(EntityManager.INSTANCE.GetAll<Conception>().Select(c => (object)new Item { Value = c, Text = c.NameLocal }).ToArray());
+            conception.Items.Add(new Choice<Conception>(null, "(all conceptions)"));
+            conception.Items.AddRange(EntityManager.INSTANCE.GetAll<Conception>().Select(c => (object)new Choice<Conception>(c, c.NameLocal)).ToArray());
             conception.SelectedIndex = 0;
-            headerSources.Items.AddRange(EntityManager.INSTANCE.GetAllNotDeleted<Store>().Select(s => new Item { Value = s, Text = "Store " + s.NameLocal })
-                .Concat(EntityManager.INSTANCE.GetAllNotDeleted<DepartmentEntity>().Select(d => new Item { Value = d, Text = "Department " + d.NameLocal }))
-                .Concat(EntityManager.INSTANCE.GetAll<User>().Select(u => new Item { Value = u, Text = "User " + u.NameLocal }))
-                .Concat(EntityManager.INSTANCE.GetAll<JurPerson>().Select(j => new Item { Value = j, Text = "Legal person " + j.NameLocal }))
+            headerSources.Items.AddRange(EntityManager.INSTANCE.GetAllNotDeleted<Store>().Select(s => new Choice<object>(s, "Store " + s.NameLocal))
+                .Concat(EntityManager.INSTANCE.GetAllNotDeleted<DepartmentEntity>().Select(d => new Choice<object>(d, "Department " + d.NameLocal)))
+                .Concat(EntityManager.INSTANCE.GetAll<User>().Select(u => new Choice<object>(u, "User " + u.NameLocal)))
+                .Concat(EntityManager.INSTANCE.GetAll<JurPerson>().Select(j => new Choice<object>(j, "Legal person " + j.NameLocal)))
                 .Cast<object>().ToArray());
 
             kind.SelectedIndexChanged += (s, e) => documents.Items.Clear();
@@ -143,7 +132,7 @@ namespace Brarovo
 
         private Dictionary<string, object> Session
         {
-            get { return (Dictionary<string, object>)((Item)sessions.SelectedItem).Value; }
+            get { return ((Choice<Dictionary<string, object>>)sessions.SelectedItem).Value; }
         }
 
         private Guid SessionId
@@ -158,12 +147,12 @@ namespace Brarovo
 
         private Conception Conception
         {
-            get { return (Conception)((Item)conception.SelectedItem).Value; }
+            get { return ((Choice<Conception>)conception.SelectedItem).Value; }
         }
 
         private List<AbstractDocumentListRecord> Ticked
         {
-            get { return documents.CheckedItems.Cast<Item>().Select(item => (AbstractDocumentListRecord)item.Value).ToList(); }
+            get { return documents.CheckedItems.Cast<Choice<AbstractDocumentListRecord>>().Select(item => item.Value).ToList(); }
         }
 
         private List<ReportDocumentInfo> Infos
@@ -212,7 +201,7 @@ namespace Brarovo
                 new Dictionary<string, FilterCriteria>()).CallSync().Data;
             sessions.Items.Clear();
             sessions.Items.AddRange(rows.OrderBy(row => (DateTime)row["OpenDate"])
-                .Select(row => (object)new Item { Value = row, Text = string.Format("Session {0} of {1:g}", row["SessionNum"], row["OpenDate"]) }).ToArray());
+                .Select(row => (object)new Choice<Dictionary<string, object>>(row, string.Format("Session {0} of {1:g}", row["SessionNum"], row["OpenDate"]))).ToArray());
             if (sessions.Items.Count > 0)
                 sessions.SelectedIndex = 0;
             documents.Items.Clear();
@@ -221,7 +210,7 @@ namespace Brarovo
             var types = typeof(DocumentType).GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => (DocumentType)f.GetValue(null)).Where(Kind.Filter);
             documents.Items.AddRange(types.SelectMany(type => ServiceClientFactory.DocumentService.GetIncomingDocumentsRecords(type, dateFrom.Value.Date, dateTo.Value.Date).CallSync())
                 .OrderBy(r => r.Date)
-                .Select(r => (object)new Item { Value = r, Text = string.Format("{0} {1} of {2:d} ({3})", r.Type.GetLocalName(), r.Number, r.Date, string.Join(", ", r.StoresList.Select(s => s.NameLocal))) })
+                .Select(r => (object)new Choice<AbstractDocumentListRecord>(r, string.Format("{0} {1} of {2:d} ({3})", r.Type.GetLocalName(), r.Number, r.Date, string.Join(", ", r.StoresList.Select(s => s.NameLocal)))))
                 .ToArray());
         }
 
@@ -246,7 +235,7 @@ namespace Brarovo
         /// </summary>
         public void ShowHeader()
         {
-            var chosen = headerSources.CheckedItems.Cast<Item>().Select(item => item.Value).ToList();
+            var chosen = headerSources.CheckedItems.Cast<Choice<object>>().Select(item => item.Value).ToList();
             PrintTemplateHeaderSettings settings;
             if (chosen.Count > 0 && chosen.All(value => value is Store))
                 settings = PrintTemplateHeaderSettingsHelper.Create(chosen.Cast<Store>().ToArray());
