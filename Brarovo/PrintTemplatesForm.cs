@@ -48,11 +48,6 @@ namespace Brarovo
             Load += (s, e) => Reload();
         }
 
-        public RepositoryFile Files
-        {
-            get { return files; }
-        }
-
         private List<TemplatePackage> Selected
         {
             get { return list.SelectedItems.Cast<ListViewItem>().Select(item => (TemplatePackage)item.Tag).ToList(); }
