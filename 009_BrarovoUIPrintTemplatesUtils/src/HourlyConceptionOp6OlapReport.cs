@@ -123,13 +123,13 @@ namespace Brarovo.UI.PrintTemplates.Utils
                 }).SelectMany(n => n).ToList();
 
             // Добавляем колонки со значением 0 для часов без продаж
-            foreach (var product in result.Select(r => new { r.ProductName, r.ProductCode, r.ProductUnit }).Distinct().ToList())
+            foreach (var product in result.GroupBy(r => new { r.ProductName, r.ProductCode, r.ProductUnit }).ToList())
             for (var hour = 10; hour <= 22; hour++)
             {
-                if (!result.Any(r => r.ProductName == product.ProductName && r.ProductCode == product.ProductCode && r.ProductUnit == product.ProductUnit && r.NumericHour == hour))
+                if (!product.Any(r => r.NumericHour == hour))
                 {
-                    result.Add(new OP6TemplateItem(product.ProductName, product.ProductCode,
-                        product.ProductUnit,
+                    result.Add(new OP6TemplateItem(product.Key.ProductName, product.Key.ProductCode,
+                        product.Key.ProductUnit,
                         first.PaymentType, first.PaymentTypeId, first.PaymentType,
                         decimal.Zero,
                         hour));
