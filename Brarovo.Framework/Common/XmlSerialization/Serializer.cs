@@ -17,6 +17,7 @@
  */
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -30,6 +31,8 @@ namespace Brarovo.Framework.Common.XmlSerialization
 {
     public static class Serializer
     {
+        private static readonly ConcurrentDictionary<Type, FieldInfo[]> fields = new ConcurrentDictionary<Type, FieldInfo[]>();
+
         public static XElement ToXml(string name, object value)
         {
             return Write(name, value, new ObjectIDGenerator());
@@ -57,14 +60,15 @@ namespace Brarovo.Framework.Common.XmlSerialization
         }
 
         /// <summary>
-        /// The instance fields of a type, those of its base classes first; events are left out.
+        /// The instance fields of a type, those of its base classes first; events are left out. Each type's
+        /// fields are looked up once.
         /// </summary>
         public static IEnumerable<FieldInfo> Fields(Type type)
         {
             return type == typeof(object) || type == null
                 ? Enumerable.Empty<FieldInfo>()
-                : Fields(type.BaseType).Concat(type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .Where(f => !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType)));
+                : fields.GetOrAdd(type, t => Fields(t.BaseType).Concat(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(f => !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType))).ToArray());
         }
 
         /// <summary>
