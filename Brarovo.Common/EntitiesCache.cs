@@ -30,7 +30,11 @@ namespace Brarovo.Common
 
         public override void Update(EntitiesUpdate update)
         {
+            var revision = Revision;
             base.Update(update);
+            // The refresh after each service call mostly brings nothing: the cache on disk is then as it was written.
+            if (update.Items.Count == 0 && Revision == revision)
+                return;
             var path = GetCacheFilePath();
             var all = new EntitiesUpdate(Revision, GetAll<CachedEntity>().Select(entity => new EntitiesUpdateItem(entity)));
             Serializer.ToXml("cache", all).Save(path);
