@@ -44,12 +44,12 @@ namespace Brarovo.Common
 
         public string LegalAddress
         {
-            get { return JurPerson == null ? null : JurPerson.Address; }
+            get { return JurPerson?.Address; }
         }
 
         public string TaxId
         {
-            get { return JurPerson == null ? null : JurPerson.Inn; }
+            get { return JurPerson?.Inn; }
         }
 
         /// <summary>
