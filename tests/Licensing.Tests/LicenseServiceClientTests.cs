@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using Brarovo.Data;
 using Brarovo.Framework.Common;
 using Brarovo.Licensing.Client;
 using Brarovo.Licensing.Core;
-using BrarovoServer;
+using Data.Tests;
 using Xunit;
-
-// The transport's server address is one setting of the process, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Licensing.Tests
 {
@@ -25,30 +21,20 @@ namespace Licensing.Tests
         private const int ModuleA = 21009110;
         private const int ModuleB = 21009107;
 
-        private readonly Server server;
-        private readonly string serverAddress;
+        private readonly ServerRun run = new ServerRun();
         private readonly string cacheFolder = Path.Combine(Path.GetTempPath(), "Licensing.Tests-" + Guid.NewGuid());
         private readonly Recorder mainService = new Recorder(new MainLicenseServiceClient());
         private readonly ILicenseServiceClient client;
 
         public LicenseServiceClientTests()
         {
-            DeliveryEntitiesRegistry.RegisterClasses();
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            server = new Server(new EntityStore(), port);
-            server.Start();
-            serverAddress = "http://127.0.0.1:" + port + "/";
-            RemoteMethodCaller.ServerAddress = serverAddress;
             client = LicenseServiceClient.CreateFileCached(cacheFolder, c => { });
             client.SetMainLicenseService(mainService);
         }
 
         public void Dispose()
         {
-            server.Dispose();
+            run.Dispose();
             if (Directory.Exists(cacheFolder))
                 Directory.Delete(cacheFolder, true);
         }
@@ -148,7 +134,7 @@ namespace Licensing.Tests
         {
             var remote = new ConnectionInfo(ModuleA, Guid.NewGuid(), false);
             client.AddObtainedConnections(new[] { remote });
-            server.Dispose();
+            run.Dispose();
 
             var error = Assert.Throws<BrarovoServiceConnectionException>(() => mainService.Inner.UpdateLicenseAndRestrictionsState(client));
             Assert.IsAssignableFrom<WebException>(error.InnerException);
@@ -165,7 +151,7 @@ namespace Licensing.Tests
         [Fact]
         public void ServerFaultIsARemoteFailureThatFallsBackToTheLocalChecks()
         {
-            RemoteMethodCaller.ServerAddress = serverAddress + "missing/";
+            RemoteMethodCaller.ServerAddress += "missing/";
 
             Assert.Equal(GetConnectionsResponse.ResponseStatus.Unlicensed, client.GetSingularConnections(ModuleA).Status);
             Assert.Throws<ServerFault>(() => mainService.Inner.GetConnections(new[] { Tuples.Pair(Guid.NewGuid(), ModuleA) }));
