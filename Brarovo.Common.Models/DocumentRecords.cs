@@ -63,7 +63,7 @@ namespace Brarovo.Common.Models
 
         public decimal ContainerAmount
         {
-            get { return Container.Count == 0 ? Amount : Amount / Container.Count; }
+            get { return Container.PackagesOf(Amount); }
         }
 
         public decimal? CostForOne { get; set; }
@@ -107,7 +107,7 @@ namespace Brarovo.Common.Models
             Container = Product.GetContainerById(item.ContainerId ?? Guid.Empty);
             Barcode = BarcodeRecord.Find(Product, Container);
             InCount = item.Amount;
-            PackageAmount = Container.Count == 0 ? InCount : InCount / Container.Count;
+            PackageAmount = Container.PackagesOf(InCount);
             ActualAmount = item.ActualAmount;
             Price = item.Price ?? 0;
             InPrice = item.Sum ?? 0;

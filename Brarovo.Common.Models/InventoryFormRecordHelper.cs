@@ -53,7 +53,7 @@ namespace Brarovo.Common.Lib.Helpers.Mapping
                     Product = first.Product,
                     Container = container,
                     Barcode = BarcodeRecord.Find(first.Product, container),
-                    ContainerCount = container.Count == 0 ? amount : amount / container.Count,
+                    ContainerCount = container.PackagesOf(amount),
                     FullAmount = amount,
                     Info = string.Join("; ", lines.Select(item => item.Comment).Where(comment => !string.IsNullOrEmpty(comment)))
                 };

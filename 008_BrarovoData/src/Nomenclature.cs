@@ -108,6 +108,14 @@ namespace Brarovo.Data
 		}
 
 		/// <summary>
+		/// An amount of the product's unit in packages of this one (the amount itself for a package of no count).
+		/// </summary>
+		public decimal PackagesOf(decimal amount)
+		{
+			return count == 0 ? amount : amount / count;
+		}
+
+		/// <summary>
 		/// The product's own unit: one of it, when an item names no package.
 		/// </summary>
 		internal static Container CreateUnit(MeasureUnit unit)
