@@ -35,6 +35,11 @@ namespace Brarovo.Framework.Windows
         private static readonly Queue<NativeRawInput> Inputs = new Queue<NativeRawInput>();
         private static readonly Dictionary<Tuple<IntPtr, IntPtr>, System.Threading.Timer> Timers = new Dictionary<Tuple<IntPtr, IntPtr>, System.Threading.Timer>();
         private static readonly Type XplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+        private static readonly MethodInfo XplatGetFocus = XplatUI.GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic);
+        private static readonly MethodInfo XplatGetActive = XplatUI.GetMethod("GetActive", BindingFlags.Static | BindingFlags.NonPublic);
+        private static readonly MethodInfo XplatPostMessage = XplatUI.GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
+            .Single(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
+        private static readonly Type XplatMessageType = XplatPostMessage.GetParameters()[1].ParameterType;
         private const long PostedKeyFlag = 1L << 25;
         private static readonly Lazy<object> X11Keyboard = new Lazy<object>(() => typeof(Control).Assembly
             .GetType("System.Windows.Forms.XplatUIX11")?.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null));
@@ -285,7 +290,7 @@ namespace Brarovo.Framework.Windows
 
         public static IntPtr GetFocus()
         {
-            return (IntPtr)XplatUI.GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            return (IntPtr)XplatGetFocus.Invoke(null, null);
         }
 
         /// <summary>
@@ -293,7 +298,7 @@ namespace Brarovo.Framework.Windows
         /// </summary>
         public static IntPtr GetForegroundWindow()
         {
-            var active = (IntPtr)XplatUI.GetMethod("GetActive", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            var active = (IntPtr)XplatGetActive.Invoke(null, null);
             if (active != IntPtr.Zero)
             {
                 return active;
@@ -314,9 +319,7 @@ namespace Brarovo.Framework.Windows
                 return;
             }
 
-            var post = XplatUI.GetMethods(BindingFlags.Static | BindingFlags.NonPublic).Single(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
-            var msg = Enum.ToObject(post.GetParameters()[1].ParameterType, message);
-            post.Invoke(null, new[] { window, msg, wParam, lParam });
+            XplatPostMessage.Invoke(null, new[] { window, Enum.ToObject(XplatMessageType, message), wParam, lParam });
         }
     
         private static object X11KeyboardField(string name)
