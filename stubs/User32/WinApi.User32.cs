@@ -63,15 +63,6 @@ namespace Brarovo.Framework.Windows
             return handle;
         }
 
-        public static void RemoveKeyboardDevice(IntPtr device)
-        {
-            lock (Gate)
-            {
-                Devices.Remove(device);
-            }
-            Post(rawInputTarget, (int)WindowMessages.DeviceChange, IntPtr.Zero, IntPtr.Zero);
-        }
-
         /// <summary>
         /// A key goes down or up on the device: raw input first, then the key message to the focus.
         /// </summary>
