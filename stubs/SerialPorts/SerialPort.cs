@@ -3,7 +3,7 @@
  * pseudo-terminal as a serial port (its line-signal ioctls fail there) and never raises
  * DataReceived. This port opens the device file (a real tty or one end of a pseudo-terminal pair,
  * e.g. from `socat pty,raw,echo=0,link=/tmp/com1 pty,raw,echo=0,link=/tmp/com1-device`), sets it to
- * raw mode, reads it on a background thread and raises DataReceived for what arrives. Lying in the
+ * raw mode, reads it on a background thread and raises DataReceived on a pool thread for what arrives. Lying in the
  * processors' namespace, it is the SerialPort that their code finds first.
  */
 using System;
@@ -100,6 +100,11 @@ namespace Brarovo.Input.Processors
             lock (received)
             {
                 CheckOpen();
+                if (count == 0)
+                {
+                    return 0;
+                }
+
                 if (received.Count == 0 && !Monitor.Wait(received, ReadTimeout))
                 {
                     throw new TimeoutException("The operation has timed out.");
@@ -172,7 +177,9 @@ namespace Brarovo.Input.Processors
                         received.AddRange(buffer.Take(count).Where(b => b != 0 || !DiscardNull));
                         Monitor.PulseAll(received);
                     }
-                    DataReceived?.Invoke(this, (SerialDataReceivedEventArgs)ArgsConstructor.Invoke(new object[] { SerialData.Chars }));
+                    // As on Windows, the event comes on a pool thread while the port goes on reading, so a
+                    // handler that waits for the rest of a line finds it in the buffer.
+                    ThreadPool.QueueUserWorkItem(_ => DataReceived?.Invoke(this, (SerialDataReceivedEventArgs)ArgsConstructor.Invoke(new object[] { SerialData.Chars })));
                 }
             }
             catch (IOException)
