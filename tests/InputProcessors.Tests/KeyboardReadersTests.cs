@@ -111,6 +111,21 @@ namespace InputProcessors.Tests
             return read;
         }
 
+        /// <summary>
+        /// The settings file as it stands, or nothing while the program is still writing it.
+        /// </summary>
+        private string SettingsText()
+        {
+            try
+            {
+                return File.ReadAllText(fixture.SettingsFile);
+            }
+            catch (IOException)
+            {
+                return string.Empty;
+            }
+        }
+
         [Fact]
         public void ASwipeGivesTheTrackNotKeystrokesAndTheReaderFoundIsSaved()
         {
@@ -123,7 +138,7 @@ namespace InputProcessors.Tests
                 var card = (MagnetTrackData)read.Next();
                 Assert.Equal("1234567890123456=25121010000000000000", card.Track2);
                 Assert.Equal(ReaderDeviceType.Msr, card.ReaderDevice.Type);
-                Assert.True(SpinWait.SpinUntil(() => File.ReadAllText(fixture.SettingsFile).Contains("VID_0C2E"), 5000));
+                Assert.True(SpinWait.SpinUntil(() => SettingsText().Contains("VID_0C2E"), 5000));
                 Thread.Sleep(1000);
                 Assert.Equal(string.Empty, fixture.TakeText());
             }
