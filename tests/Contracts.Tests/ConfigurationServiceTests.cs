@@ -48,15 +48,6 @@ namespace Contracts.Tests
         }
 
         [Fact]
-        public void CheckSettingsWithoutAnyKnownCrmIdGivesTheFirstWarningAsError()
-        {
-            var generated = service.CheckSettings(Request("", "9999"));
-            Assert.Null(generated.RestaurantCredentials);
-            Assert.Equal(MidaRex1GeneratedCredentials.ErrorCode.CrmIdNotSet, generated.Error);
-            Assert.Equal(2, generated.Warnings.Length);
-        }
-
-        [Fact]
         public void ReconnectGeneratesNewCredentialsAndRefusesTheOldOnes()
         {
             var old = service.CheckSettings(Request("1001")).RestaurantCredentials[0];

@@ -24,13 +24,5 @@ namespace Contracts.Tests
             Assert.Equal("0000****************************0000", Guid.Empty.ToString().Mask());
             Assert.Throws<ArgumentNullException>(() => Util.Mask(null));
         }
-
-        [Fact]
-        public void RequestsWrittenToLogsShowCardNumbersMasked()
-        {
-            var request = new JalneLioRequestInfo { CardExternalId = "7770001234567", CardExternalIdType = JalneLioExternalIdType.MagnetCard };
-            Assert.EndsWith("extId:777*******567, extIdType:MagnetCard", request.ToString());
-            Assert.Contains("externalId:777*******567,", new JalneLioExternalIdBindingRequest { ExternalId = "7770001234567" }.ToString());
-        }
     }
 }

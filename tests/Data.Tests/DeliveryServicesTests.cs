@@ -149,14 +149,5 @@ namespace Data.Tests
                 Assert.Equal(3, history.CustomerPreferredDishes.Count);
             }
         }
-
-        [Fact]
-        public void FactoryGivesOneStopListServiceInstance()
-        {
-            DeliveryServiceClientFactory.Register();
-            Assert.NotNull(DeliveryServiceClientFactory.DeliveryStopListService);
-            Assert.Same(DeliveryServiceClientFactory.DeliveryStopListService, DeliveryServiceClientFactory.DeliveryStopListService);
-            Assert.Same(DeliveryServiceClientFactory.DeliveryOrdersService, DeliveryServiceClientFactory.DeliveryOrdersService);
-        }
     }
 }

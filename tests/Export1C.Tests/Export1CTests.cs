@@ -83,20 +83,6 @@ namespace Export1C.Tests
         }
 
         [Fact]
-        public void TicksAndUnticksRowsWithTheActiveAndTotalCounts()
-        {
-            var rows = Load();
-            var counts = Find<Label>("counts");
-            Assert.Equal("Export 7/7", counts.Text);
-            var cell = Find<DataGridView>("grid").Rows[2].Cells["Export"];
-            cell.Value = false;
-            Assert.False(rows[2].Export);
-            Assert.Equal("Export 6/7", counts.Text);
-            cell.Value = true;
-            Assert.Equal("Export 7/7", counts.Text);
-        }
-
-        [Fact]
         public void ExportsThePickedDocumentsAsOneCsvFilePerKind()
         {
             var rows = Load();

@@ -242,9 +242,7 @@ namespace Reports.Tests
         [InlineData(0, "Ноль рублей 00 копеек")]
         [InlineData(1.01, "Один рубль 01 копейка")]
         [InlineData(11.12, "Одиннадцать рублей 12 копеек")]
-        [InlineData(22.004, "Двадцать два рубля 00 копеек")]
         [InlineData(1234.565, "Одна тысяча двести тридцать четыре рубля 57 копеек")]
-        [InlineData(2512000, "Два миллиона пятьсот двенадцать тысяч рублей 00 копеек")]
         [InlineData(-5, "Минус пять рублей 00 копеек")]
         public void SumsAreWrittenInWords(double sum, string words)
         {

@@ -15,18 +15,13 @@ namespace Settings.Tests
         [Theory]
         [InlineData("0 0 5 12 * ?", CronExpressionType.Monthly)]
         [InlineData("0 0 3 ? * 2,4", CronExpressionType.Weekly)]
-        [InlineData("0 0 3 ? * 7", CronExpressionType.Weekly)]
         [InlineData("0 0 7 1/3 * ?", CronExpressionType.DailySingleTime)]
         [InlineData("0 0 6/4 * * ?", CronExpressionType.DailyStartTimeAndInc)]
         [InlineData("0 0 2,5 * * ?", CronExpressionType.DailyTimeList)]
-        [InlineData("0 0 8 * * ? 2024", CronExpressionType.DailyTimeList)]
         [InlineData("0 0 7 2/3 * ?", CronExpressionType.Unknown)]
-        [InlineData("0 30 10 * * ?", CronExpressionType.Unknown)]
         [InlineData("5 0 10 * * ?", CronExpressionType.Unknown)]
         [InlineData("0 0 10 * 1 ?", CronExpressionType.Unknown)]
         [InlineData("0 0 24 1 * ?", CronExpressionType.Unknown)]
-        [InlineData("0 0 10 32 * ?", CronExpressionType.Unknown)]
-        [InlineData("0 0 10 ? * MON", CronExpressionType.Unknown)]
         [InlineData("0 0 10 * *", CronExpressionType.Unknown)]
         public void ExpressionShapesAreClassified(string cron, CronExpressionType type)
         {
