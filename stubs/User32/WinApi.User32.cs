@@ -6,8 +6,9 @@
  * (System.Windows.Forms.XplatUI). SendInput replays keys the same way, marked as injected; SetTimer
  * posts WM_TIMER; the keyboard state is Mono's own table, which its key message translation reads,
  * and which a message filter keeps up to date as key messages come, as Windows does. The filter also
- * puts the Windows scan code into the key messages that Mono makes from X keyboard events (they
- * carry the X key code), so that the X keyboard is a keyboard of its own, as a remote desktop's is. Keys come from AddKeyboardDevice,
+ * puts the Windows scan code and extended-key bit into the key messages that Mono makes from X keyboard
+ * events (they carry the X key code, and the extended bit while Ctrl is down), so that the X keyboard is
+ * a keyboard of its own, as a remote desktop's is. Keys come from AddKeyboardDevice,
  * SendKey and TypeText (a reader or scanner typing its data), used by the tests and the example.
  * Mono may deliver messages posted from another thread out of order, so the raw inputs wait in one
  * queue: each WM_INPUT takes the oldest, and its key message is posted when it is taken.
@@ -329,7 +330,7 @@ namespace Brarovo.Framework.Windows
                     var keyCode = (int)(lParam >> 16) & 0xFF;
                     if ((lParam & PostedKeyFlag) == 0 && scanCodes != null && keyCode < scanCodes.Length)
                     {
-                        m.LParam = new IntPtr((int)(lParam & ~0xFF0000L | (long)(scanCodes[keyCode] & 0xFF) << 16));
+                        m.LParam = new IntPtr((int)(lParam & ~0x1FF0000L | (long)(scanCodes[keyCode] & 0x1FF) << 16));
                     }
 
                     var virtualKey = (int)m.WParam & 0xFF;
