@@ -149,6 +149,30 @@ namespace InputProcessors.Tests
         }
 
         [Fact]
+        public void AScannerFoundOnItsFirstCodeReadsTheNextCodesAsBarcodes()
+        {
+            KeyboardReadersProcessor processor;
+            var read = Attach(out processor);
+            try
+            {
+                var device = WinApi.AddKeyboardDevice(@"\\?\HID#VID_05E0&PID_1200#7&4&0000");
+                foreach (var code in new[] { "4601234567893", "5901234123457", "4006381333931" })
+                {
+                    WinApi.TypeText(device, code + "\r");
+                    var barcode = Assert.IsType<MagnetTrackData>(read.Next());
+                    Assert.Equal(code, barcode.Track2);
+                    Assert.Equal("barcode", barcode.Track3);
+                }
+                Thread.Sleep(1000);
+                Assert.Equal(string.Empty, fixture.TakeText());
+            }
+            finally
+            {
+                processor.Detach();
+            }
+        }
+
+        [Fact]
         public void TypingOnAKeyboardStaysKeystrokes()
         {
             KeyboardReadersProcessor processor;
@@ -178,7 +202,7 @@ namespace InputProcessors.Tests
             var device = WinApi.AddKeyboardDevice(ps2);
             fixture.Settings.KeyboardDevices.Add(new KeyboardReaderDevice
             {
-                Id = Guid.NewGuid(), Type = ReaderDeviceType.Keyboard, DeviceId = ps2, Name = "PS/2 keyboard", Prefix = string.Empty,
+                Id = Guid.NewGuid(), Type = ReaderDeviceType.None, DeviceId = ps2, Name = "PS/2 keyboard", Prefix = string.Empty,
                 Suffix = "[CR]", Mask = string.Empty, Regex = string.Empty, SetupMethod = ReaderDeviceSetupMethod.PrefixSuffix
             });
             KeyboardInputService.Instance.Configurate(fixture.Settings, true);

@@ -966,12 +966,12 @@ namespace Brarovo.Input.Processors.Services.Keyboard
                 hardwareDevice.ConnectedDevices = ReaderDevicesConfig.KeyboardDevices
                     .Where(readerDevice => hardwareDevice.IsConnectedTo(readerDevice.DeviceId)).ToList();
                 hardwareDevice.IsReadersAll = hardwareDevice.ConnectedDevices.Any() && 
-                    hardwareDevice.ConnectedDevices.All(device => device.Type != ReaderDeviceType.Keyboard);
-                hardwareDevice.IsReadersAny = hardwareDevice.ConnectedDevices.Any(device => device.Type != ReaderDeviceType.Keyboard);
+                    hardwareDevice.ConnectedDevices.All(device => device.Type != ReaderDeviceType.None);
+                hardwareDevice.IsReadersAny = hardwareDevice.ConnectedDevices.Any(device => device.Type != ReaderDeviceType.None);
 
                 hardwareDevice.IsKeyboardsAll = hardwareDevice.ConnectedDevices.Any() &&
-                    hardwareDevice.ConnectedDevices.All(device => device.Type == ReaderDeviceType.Keyboard);
-                hardwareDevice.IsKeyboardAny = hardwareDevice.ConnectedDevices.Any(device => device.Type == ReaderDeviceType.Keyboard);
+                    hardwareDevice.ConnectedDevices.All(device => device.Type == ReaderDeviceType.None);
+                hardwareDevice.IsKeyboardAny = hardwareDevice.ConnectedDevices.Any(device => device.Type == ReaderDeviceType.None);
             }
 
             OnHardwareDevicesChangedAsync();
