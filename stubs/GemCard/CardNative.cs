@@ -1,7 +1,8 @@
 /*
  * Stand-in for GemCard, the PC/SC (winscard) wrapper, with virtual readers and cards: each file in
  * $BRAROVO_DEVICES/pcsc/ (default ./devices) is a reader named after the file, and a card lies on
- * it while the file holds the card's UID in hex. Without that folder there is no PC/SC service:
+ * it while the file holds the card's UID in hex (any other text is a card that doesn't answer, to
+ * which Connect fails). Without that folder there is no PC/SC service:
  * CardNative can't be created. The card answers the PC/SC GET DATA command for
  * its UID (FF CA 00 00 Le) as a contactless reader does: the UID with 90 00 when Le is 0 or the
  * UID's length, else 6C and the right length.
@@ -122,11 +123,17 @@ namespace GemCard
 
         public void Connect(string reader, SHARE share, PROTOCOL protocol)
         {
-            connectedUid = ReadCard(reader);
-            if (connectedUid == null)
+            var hex = ReadCard(reader);
+            if (hex == null)
             {
                 throw new Exception("No card on the reader " + reader);
             }
+            if (hex.Length % 2 != 0 || !hex.All(Uri.IsHexDigit))
+            {
+                throw new Exception("The card on the reader " + reader + " doesn't answer");
+            }
+
+            connectedUid = Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
         }
 
         public void Disconnect(DISCONNECT disposition)
@@ -189,12 +196,15 @@ namespace GemCard
             eventsTimer = null;
         }
 
-        private static byte[] ReadCard(string reader)
+        /// <summary>
+        /// What the reader's file holds, or null when no card lies on it.
+        /// </summary>
+        private static string ReadCard(string reader)
         {
             try
             {
                 var hex = File.ReadAllText(Path.Combine(ReadersFolder, reader)).Trim();
-                return hex.Length == 0 ? null : Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
+                return hex.Length == 0 ? null : hex;
             }
             catch (IOException)
             {
