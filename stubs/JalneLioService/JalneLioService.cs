@@ -524,7 +524,8 @@ namespace Stubs.JalneLio
 
 		private (Guest guest, JalneLioExternalIdType type) Find(string externalId, UserSearchScope scope, [CallerMemberName] string operation = null)
 		{
-			Console.WriteLine("{0} {1} by {2}", operation, Util.MaskExternalId(externalId, scope), scope);
+			var masked = externalId == null ? null : Util.MaskExternalId(externalId, scope);
+			Console.WriteLine("{0} {1} by {2}", operation, masked, scope);
 			foreach (UserSearchScope flag in Enum.GetValues(typeof(UserSearchScope)))
 			{
 				var key = ((JalneLioExternalIdType)Enum.Parse(typeof(JalneLioExternalIdType), flag.ToString()), externalId);
@@ -534,7 +535,7 @@ namespace Stubs.JalneLio
 					throw Fault("The " + key.Item1 + " " + Util.MaskExternalId(externalId, key.Item1) + " is not activated", JalneLioFaultReason.JalneLioNotActivated);
 				return (guest, key.Item1);
 			}
-			throw Fault("No guest found by " + scope + " " + Util.MaskExternalId(externalId, scope),
+			throw Fault("No guest found by " + scope + " " + masked,
 				(scope & UserSearchScope.MagnetCard) != 0 ? JalneLioFaultReason.UserNotFoundByCardNumber
 				: (scope & UserSearchScope.Phone) != 0 ? JalneLioFaultReason.UserNotFoundByPhone : JalneLioFaultReason.Unknown);
 		}
