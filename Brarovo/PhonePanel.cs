@@ -99,8 +99,7 @@ namespace Brarovo
 
         private void EndCall()
         {
-            call?.Dispose();
-            call = null;
+            System.Threading.Interlocked.Exchange(ref call, null)?.Dispose();
         }
 
         /// <summary>

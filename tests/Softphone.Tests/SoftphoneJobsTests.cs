@@ -4,8 +4,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Brarovo;
 using Brarovo.Softphone.Shared;
 using Brarovo.Softphone.Shared.Extensions;
@@ -121,6 +124,20 @@ namespace Softphone.Tests
             Assert.Contains("unregistration success", File.ReadAllText(Path.Combine(directory, "Logs", "softphone.log")));
         }
 
+        [Fact]
+        public void PanelDisposesAHungUpCallOnceThoughTheCallReportsDisconnectedMeanwhile()
+        {
+            var phone = new HangingUpPhone();
+            var panel = new PhonePanel(hostingService = new PhoneHostingService(Process.GetCurrentProcess().Id));
+            typeof(PhonePanel).GetField("phone", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(panel, phone);
+
+            Click(panel, "callButton");
+            Assert.True(SpinWait.SpinUntil(() => phone.StateReads == 1, Wait), "the panel didn't place the call");
+            Click(panel, "hangUpButton");
+            Assert.True(SpinWait.SpinUntil(() => phone.StateReads == 3, Wait), "the panel didn't hang up");
+            Assert.Equal(1, phone.Disposals);
+        }
+
         public void Dispose()
         {
             try
@@ -192,6 +209,58 @@ namespace Softphone.Tests
             {
                 var bytes = Encoding.UTF8.GetBytes(datagram);
                 client.Send(bytes, bytes.Length, new IPEndPoint(IPAddress.Loopback, localPort));
+            }
+        }
+
+        private static void Click(PhonePanel panel, string button)
+        {
+            var clicked = typeof(PhonePanel).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+            typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(clicked, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A phone whose one call, as the host's, reports Disconnected from another thread while it is being disposed;
+        /// the disposal ends once the panel has run what that report starts (each run of the panel ends reading the state).
+        /// </summary>
+        private sealed class HangingUpPhone : IPhone, IOutcomingPhoneCall, IObservable<CallState>
+        {
+            public int Disposals, StateReads;
+            private IObserver<CallState> observer;
+
+            public PhoneState State
+            {
+                get
+                {
+                    Interlocked.Increment(ref StateReads);
+                    return PhoneState.InCall;
+                }
+            }
+
+            public IObservable<IIncomingPhoneCall> IncomingCalls => null;
+            public IObservable<bool> MicrophoneMutedChanged => null;
+            public IObservable<CallState> StateChanges => this;
+            public string Party => null;
+            public string UserName => null;
+            public string CallId => null;
+
+            public void Connect() { }
+            public void Disconnect(TimeSpan timeout) { }
+            public void EnsureMicrophoneMuted(bool muted) { }
+            public IOutcomingPhoneCall Call(string number) => this;
+
+            public IDisposable Subscribe(IObserver<CallState> value)
+            {
+                observer = value;
+                return null;
+            }
+
+            public void Dispose()
+            {
+                if (Interlocked.Increment(ref Disposals) == 1)
+                {
+                    new Thread(() => observer.OnNext(CallState.Disconnected)).Start();
+                    SpinWait.SpinUntil(() => StateReads == 2, Wait);
+                }
             }
         }
 
