@@ -32,15 +32,17 @@ namespace Brarovo
             EntitiesCacheCleaner.ClearOldCache();
             _ = EntitiesCacheArchiver.Instance;
             // What the back office shows for the kind of its server: the server property "edition", RMS (a single
-            // restaurant) or CHAIN (an office of several); neither while the server doesn't answer.
+            // restaurant) or CHAIN (an office of several). A server that doesn't answer ends the program with its error.
             try
             {
                 var edition = ServiceClientFactory.BrarovoSetupService.GetServerProperty("edition").CallSync();
                 VisualConfiguration.INSTANCE.IsRMS = edition == "RMS";
                 VisualConfiguration.INSTANCE.IsChain = edition == "CHAIN";
             }
-            catch (BrarovoServiceConnectionException)
+            catch (BrarovoServiceConnectionException e)
             {
+                MessageBox.Show(e.Message, "Brarovo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

@@ -2,7 +2,9 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Brarovo;
 using Brarovo.Common;
 using Brarovo.Data;
 using Brarovo.Framework.Common;
@@ -14,6 +16,7 @@ using Brarovo.UI.Common.Controls.Buttons;
 using Brarovo.UI.Common.Managers;
 using Brarovo.UI.DbMaintenance;
 using Brarovo.UI.Franchise;
+using Data.Tests;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -26,7 +29,7 @@ namespace Settings.Tests
 {
     /// <summary>
     /// The settings screens of 014, opened from the start program's main window, against the server stand-in
-    /// and the data of its Seed.txt.
+    /// and the data of its Seed.txt; the start program's start while the server is down.
     /// </summary>
     public class SettingsJobsTests
     {
@@ -265,6 +268,18 @@ namespace Settings.Tests
 
                 EntityManager.INSTANCE = new EntityManager();
                 Assert.Throws<BrarovoException>(() => EntitiesCacheCleaner.Clear());
+            }
+        }
+
+        [Fact]
+        public void WhileTheServerIsDownTheProgramSaysItCannotReachItAndEnds()
+        {
+            using (new Screens())
+            {
+                RemoteMethodCaller.ServerAddress = "http://127.0.0.1:" + ServerRun.FreePort() + "/";
+                var main = typeof(MainForm).Assembly.GetType("Brarovo.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                var messages = Answering(DialogResult.OK, () => main.Invoke(null, null));
+                Assert.Contains("did not reach the server", Assert.Single(messages));
             }
         }
     }
