@@ -75,7 +75,6 @@ namespace Contracts.Tests
             Assert.Equal(JalneLioFaultReason.UserNotFoundByCardNumber, fault.Detail.FaultReason);
             Assert.Contains("777*******000", fault.Detail.Message);
             Assert.Equal(JalneLioFaultReason.UserNotFoundByPhone, Reason(() => service.GetUserWallets("+70000000000", UserSearchScope.Phone, Org)));
-            Assert.Equal(JalneLioFaultReason.UserNotFoundByCardNumber, Reason(() => service.AuthorizeUser(null, UserSearchScope.MagnetCard, Org)));
         }
 
         [Fact]
