@@ -42,14 +42,14 @@ namespace Brarovo.UI.Common
         public bool Call<T>(IServiceMethodCall<T> call)
         {
             var task = Task.Run(() => call.CallSync());
-            if (!task.Wait(quietWait) && !WaitFor(task))
-            {
-                if (!string.IsNullOrEmpty(CancelMessage))
-                    GuiUtil.ShowInfoMessage(owner, CancelMessage);
-                return false;
-            }
             try
             {
+                if (!task.Wait(quietWait) && !WaitFor(task))
+                {
+                    if (!string.IsNullOrEmpty(CancelMessage))
+                        GuiUtil.ShowInfoMessage(owner, CancelMessage);
+                    return false;
+                }
                 OnResult(task.Result);
                 EntityManager.INSTANCE.Refresh();
                 return true;

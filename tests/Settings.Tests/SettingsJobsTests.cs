@@ -166,6 +166,11 @@ namespace Settings.Tests
                 var page = screens.Open<FranchiseSettingsManager>(new FranchiseSettingsTab("Franchise"));
                 var view = Field<GridView>(page, "gvFranchises");
                 Assert.Equal(2, view.RowCount);
+                view.FocusedRowHandle = 0;
+                Click(page, "btnDeleteOrRestore");
+                var refused = Answering(DialogResult.OK, () => Field<BarButtonItem>(page, "barButtonItemPingFranchise").PerformClick());
+                Assert.EndsWith("Connection group Franchise Centre is not pinged from here", refused.Single());
+                Click(page, "btnDeleteOrRestore");
                 var department = EntityManager.INSTANCE.GetAll<DepartmentEntity>().First(d => d.NameLocal == "North restaurant");
                 var messages = Answering(form =>
                 {
