@@ -130,6 +130,13 @@ namespace DiscountCards.Tests
             }
         }
 
+        private void DoubleClick(string number)
+        {
+            View.FocusedRowHandle = Handle(number);
+            typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Find<BrarovoGrid>(list, "gridControlDiscount"), new object[] { new DataGridViewCellMouseEventArgs(0, Handle(number), 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+        }
+
         private void Click(string button)
         {
             Find<Button>(list, button).PerformClick();
@@ -233,7 +240,6 @@ namespace DiscountCards.Tests
         public void EditingBindsTheCardToACustomerWhoseOtherCardIsDeleted()
         {
             var messages = new List<string>();
-            View.FocusedRowHandle = Handle("7780000000022");
             Run(new Dialogs()
                 .Then<DiscountCardEditor>(editor =>
                 {
@@ -243,8 +249,7 @@ namespace DiscountCards.Tests
                 })
                 .ThenMessage(DialogResult.OK, messages.Add)
                 .ThenMessage(DialogResult.OK, messages.Add),
-                () => typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(Find<BrarovoGrid>(list, "gridControlDiscount"), new object[] { new DataGridViewCellMouseEventArgs(0, Handle("7780000000022"), 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) }));
+                () => DoubleClick("7780000000022"));
 
             Assert.Equal(new[]
             {
@@ -255,6 +260,21 @@ namespace DiscountCards.Tests
             Assert.Equal("7780000000022", ServerCustomer("Elena").CardNumber);
             Assert.Equal("Elena Volkova", ServerCard("7780000000022").NameLocal);
             Assert.Equal("7780000000022 Elena Volkova Gold 10%; 7780000000033 Olga Smirnova Wholesale", Shown());
+        }
+
+        [Fact]
+        public void EditingTheTypeOfACardThatItsCustomerHoldsKeepsItBound()
+        {
+            Run(new Dialogs().Then<DiscountCardEditor>(editor =>
+                {
+                    Assert.True(Find<CheckEdit>(editor, "checkEditBindToCustomerBRD").Checked);
+                    Choose(Find<ComboBoxEdit>(editor, "comboType"), type => type.ToString() == "Gold 10%");
+                    Find<Button>(editor, "buttonOK").PerformClick();
+                }),
+                () => DoubleClick("7780000000011"));
+
+            Assert.Equal("Gold 10%", ServerCard("7780000000011").Type.NameLocal);
+            Assert.Equal("7780000000011", ServerCustomer("Elena").CardNumber);
         }
 
         [Fact]
