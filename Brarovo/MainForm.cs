@@ -26,7 +26,7 @@ namespace Brarovo
             var file = new ToolStripMenuItem("File");
             file.DropDownItems.Add("Exit", null, (s, e) => Close());
             menu.Items.Add(file);
-            menu.Items.Add(new ToolStripMenuItem("Export to 1C", null, (s, e) => new Export1CForm(EntityManager.INSTANCE.GetAll<Store>()) { MdiParent = this }.Show()));
+            menu.Items.Add(new ToolStripMenuItem("Export to 1C", null, (s, e) => new Export1CForm(EntityManager.INSTANCE.GetAll<Store>()).Show(this)));
             var settings = new ToolStripMenuItem("Настройки");
             settings.DropDownItems.Add("Системные настройки", null, (s, e) => OpenSettings(new SystemSettingsTab("Системные настройки")));
             settings.DropDownItems.Add("Обслуживание БД", null, (s, e) => OpenSettings(new DbMaintenanceTab("Обслуживание БД")));

@@ -5,7 +5,8 @@ namespace Brarovo.Data
 {
 	/// <summary>
 	/// Which external documents to export: the days from DateFrom to DateTo, processed ones only or all, of the
-	/// given kinds, of the stores and departments of the given codes (an empty list of codes takes all).
+	/// given kinds, of the stores of the given codes and of the departments of the given codes (an empty list of
+	/// department codes takes all).
 	/// </summary>
 	public class DocumentExportFilter
 	{

@@ -80,6 +80,11 @@ namespace Export1C.Tests
             var cashFlows = Load().Single();
             Assert.Equal(1700m, cashFlows.SumWithNds);
             Assert.Equal("Centre restaurant", cashFlows.Departments);
+
+            var stores = Find<CheckedListBox>("stores");
+            for (var i = 0; i < stores.Items.Count; i++)
+                stores.SetItemChecked(i, (string)stores.Items[i] == "North kitchen");
+            Assert.Empty(Load());
         }
 
         [Fact]
@@ -160,7 +165,7 @@ namespace Export1C.Tests
             Assert.Equal("TS-1,PT-1", Numbers(loader.GetDocuments(true, new State())));
             Assert.Equal("TS-1,PT-1", Numbers(loader.GetDocuments(true, new State())));
             Assert.Equal(2, types.Count);
-            Assert.Equal("TS-1", Numbers(new Csv1CLoader(false, new DateInterval(Day, Day.AddDays(1)), ExternalDocumentType.Values.ToList(), new List<Store>()).GetDocuments(true, new State { CancellationPending = true })));
+            Assert.Equal("TS-1", Numbers(new Csv1CLoader(false, new DateInterval(Day, Day.AddDays(1)), ExternalDocumentType.Values.ToList(), run.Store.All<Store>().ToList()).GetDocuments(true, new State { CancellationPending = true })));
         }
 
         private sealed class State : IWorkerState

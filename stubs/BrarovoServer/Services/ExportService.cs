@@ -19,7 +19,7 @@ namespace BrarovoServer.Services
 
         /// <summary>
         /// The external documents of the filter's kinds dated on its days, processed ones only if it says so,
-        /// of the stores of its codes (of all stores when it names none), oldest first.
+        /// of the stores of its codes, oldest first.
         /// </summary>
         public List<ExternalDocument> ExportDocuments(DocumentExportFilter filter)
         {
@@ -27,7 +27,7 @@ namespace BrarovoServer.Services
                 .Where(d => filter.Types.Contains(d.Type)
                     && d.Date >= filter.DateFrom.Date && d.Date < filter.DateTo.Date.AddDays(1)
                     && (!filter.ProcessedOnly || d.Proccessed == true)
-                    && (filter.StoreCodesFilter.Count == 0 || filter.StoreCodesFilter.Contains(d.StoreCode)))
+                    && filter.StoreCodesFilter.Contains(d.StoreCode))
                 .OrderBy(d => d.Date)
                 .ToList();
         }
