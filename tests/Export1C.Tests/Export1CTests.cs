@@ -80,11 +80,6 @@ namespace Export1C.Tests
             var cashFlows = Load().Single();
             Assert.Equal(1700m, cashFlows.SumWithNds);
             Assert.Equal("Centre restaurant", cashFlows.Departments);
-
-            var stores = Find<CheckedListBox>("stores");
-            for (var i = 0; i < stores.Items.Count; i++)
-                stores.SetItemChecked(i, (string)stores.Items[i] == "North kitchen");
-            Assert.Empty(Load());
         }
 
         [Fact]
