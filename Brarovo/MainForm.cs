@@ -34,7 +34,7 @@ namespace Brarovo
             settings.DropDownItems.Add("События системы", null, (s, e) => OpenSettings(new SystemEventsPageTab("События системы")));
             menu.Items.Add(settings);
             menu.Items.Add(new ToolStripMenuItem("Print templates", null, (s, e) => new PrintTemplatesForm { MdiParent = this }.Show()));
-            menu.Items.Add(new ToolStripMenuItem("Reports", null, (s, e) => new ReportsForm { MdiParent = this }.Show()));
+            menu.Items.Add(new ToolStripMenuItem("Reports", null, (s, e) => new ReportsForm().Show(this)));
             menu.Items.Add(new ToolStripMenuItem("Дисконтные карты", null, (s, e) => ShowDiscountCards()));
             Controls.Add(menu);
         }
