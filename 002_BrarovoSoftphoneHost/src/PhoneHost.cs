@@ -182,7 +182,7 @@ namespace Brarovo.Softphone.Host
 
             var consoleArguments = new StringBuilder(500);
 
-            consoleArguments.Append($"--id sip:{login}@{serverAddress}:{localPort}");
+            consoleArguments.Append($"--id sip:{login}@{serverAddress}:{port}");
 
             if (!hideUnspecificArguments)
             {
