@@ -24,6 +24,7 @@ namespace Brarovo.UI.DiscountCards {
         /// </summary>
         private void InitializeComponent()
         {
+			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DiscountCardList));
 			Brarovo.UI.Common.Controls.BrarovoGrid.DefaultMenuItemsFactory defaultMenuItemsFactory = new Brarovo.UI.Common.Controls.BrarovoGrid.DefaultMenuItemsFactory();
 			this.gridControlDiscount = new Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGrid();
@@ -45,14 +46,14 @@ namespace Brarovo.UI.DiscountCards {
 			this.searchTextEdit = new Brarovo.Framework.UI.Common.SearchTextEdit();
 			this.simpleButtonPrint = new DevExpress.XtraEditors.SimpleButton();
 			this.buttonAdd = new DevExpress.XtraEditors.SimpleButton();
-			this.barManager = new DevExpress.XtraBars.BarManager();
+			this.barManager = new DevExpress.XtraBars.BarManager(this.components);
 			this.bar3 = new DevExpress.XtraBars.Bar();
 			this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
 			this.barButtonExportDiscountCardToCustomer = new DevExpress.XtraBars.BarButtonItem();
-			this.popupMenuActions = new DevExpress.XtraBars.PopupMenu();
+			this.popupMenuActions = new DevExpress.XtraBars.PopupMenu(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.gridControlDiscount)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.gridView)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.inPlaceButonEdit)).BeginInit();

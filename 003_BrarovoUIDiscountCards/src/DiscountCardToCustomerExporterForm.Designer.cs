@@ -28,6 +28,7 @@ namespace Brarovo.UI.DiscountCards
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             DefaultMenuItemsFactory defaultMenuItemsFactory2 = new DefaultMenuItemsFactory();
             this.checkEditSeparateOwnerName = new DevExpress.XtraEditors.CheckEdit();
             this.labelSurname = new DevExpress.XtraEditors.LabelControl();
@@ -40,14 +41,14 @@ namespace Brarovo.UI.DiscountCards
             this.gridColumnSurname = new Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridColumn();
             this.gridColumnIsSelected = new Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridColumn();
             this.chkEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.barManager = new DevExpress.XtraBars.BarManager();
+            this.barManager = new DevExpress.XtraBars.BarManager(this.components);
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.barButtonSelectAll = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonUnselectAll = new DevExpress.XtraBars.BarButtonItem();
-            this.popupMenuButtonActions = new DevExpress.XtraBars.PopupMenu();
+            this.popupMenuButtonActions = new DevExpress.XtraBars.PopupMenu(this.components);
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.buttonCancel = new DevExpress.XtraEditors.SimpleButton();
             this.buttonOK = new DevExpress.XtraEditors.SimpleButton();

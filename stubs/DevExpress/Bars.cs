@@ -128,6 +128,11 @@ namespace DevExpress.XtraBars
             Bars = new Bars();
         }
 
+        public BarManager(IContainer container) : this()
+        {
+            container.Add(this);
+        }
+
         public Bars Bars { get; private set; }
 
         public BarDockControls DockControls { get; private set; }
@@ -171,6 +176,11 @@ namespace DevExpress.XtraBars
         public PopupMenu()
         {
             LinksPersistInfo = new LinksInfo();
+        }
+
+        public PopupMenu(IContainer container) : this()
+        {
+            container.Add(this);
         }
 
         public event CancelEventHandler BeforePopup;
