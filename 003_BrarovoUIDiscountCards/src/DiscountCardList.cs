@@ -91,6 +91,10 @@ namespace Brarovo.UI.DiscountCards
                         {
                             cardList.Remove(record);
                         }
+                        else if (!card.Deleted && record == null)
+                        {
+                            cardList.Add(new DiscountCardRecord(card));
+                        }
                         break;
                 }
 

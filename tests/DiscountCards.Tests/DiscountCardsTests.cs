@@ -285,6 +285,11 @@ namespace DiscountCards.Tests
                 () => Click("sbDelete"));
             Assert.True(ServerCard("7780000000033").Deleted);
             Assert.Equal(-1, Handle("7780000000033"));
+            var restoredElsewhere = ServerCard("7780000000033");
+            restoredElsewhere.Deleted = false;
+            run.Store.Save(restoredElsewhere);
+            EntityManager.INSTANCE.Refresh();
+            Assert.NotEqual(-1, Handle("7780000000033"));
 
             Find<CheckEdit>(list, "checkShowDeleted").Checked = true;
             Select("7780000000044", "7780000000055");
