@@ -54,7 +54,7 @@ namespace TelteBex.Core
 		/// </summary>
 		public override System.DateTime? Date
 		{
-			get { return externalEmployeeTimeSheetDocument.Date.GetValueOrFakeDefault(); }
+			get { return externalEmployeeTimeSheetDocument.Date; }
 		}
 
 		/// <summary>
