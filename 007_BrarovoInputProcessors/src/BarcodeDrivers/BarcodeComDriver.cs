@@ -183,11 +183,13 @@ namespace Brarovo.Input.Processors.BarcodeDrivers
 
                     if (isReadStart)
                     {
+                        var readCts = new CancellationTokenSource();
                         lock (lockObject)
                         {
                             // A new token is created for each read, under the lock because the
-                            // timer continuation and the success and error paths all read cts.
-                            cts = new CancellationTokenSource();
+                            // success and error paths read cts; the timer acts only while its token is
+                            // still the current one.
+                            cts = readCts;
                         }
 
                         OnCardRollStarted(this, EventArgs.Empty);
@@ -195,7 +197,7 @@ namespace Brarovo.Input.Processors.BarcodeDrivers
                         // NotOnCanceled skips the continuation when the delay is cancelled, and
                         // the re-check under the lock covers a cancellation that races with the
                         // delay finishing.
-                        Task.Delay(Timeout, cts.Token).ContinueWith(
+                        Task.Delay(Timeout, readCts.Token).ContinueWith(
                             _ =>
                             {
                                 // The failure event is raised outside the lock so that handlers
@@ -203,7 +205,7 @@ namespace Brarovo.Input.Processors.BarcodeDrivers
                                 bool needCommit = false;
                                 lock (lockObject)
                                 {
-                                    if (!cts.IsCancellationRequested)
+                                    if (cts == readCts && !readCts.IsCancellationRequested)
                                     {
                                         ClearBuffer();
                                         needCommit = true;
@@ -249,13 +251,14 @@ namespace Brarovo.Input.Processors.BarcodeDrivers
                         return;
                     }
 
-                    // Port errors cancel the timer but keep the buffer; exceptions of any other
+                    // Port errors cancel the timer and clear the buffer; exceptions of any other
                     // type are swallowed and fall through to the barcode check.
                     if (IsSerialIoException(ex))
                     {
                         Log.Warn("Connection error = " + ex.Message);
                         lock (lockObject)
                         {
+                            ClearBuffer();
                             if (cts != null)
                             {
                                 cts.Cancel();
