@@ -141,7 +141,7 @@ namespace Brarovo.Input.Processors
             }
             catch (Exception ex)
             {
-                if (!IsSerialIoException(ex))
+                if (!IsSerialIoException(ex) && !(ex is BrarovoException))
                     throw;
 
                 LOG.Error("Cannot read data from Kodos RD device.", ex);
@@ -164,7 +164,7 @@ namespace Brarovo.Input.Processors
 
         private static string ConvertWildcards(string pattern)
         {
-            return pattern.Replace("*", ".*").Replace("?", ".");
+            return Regex.Escape(pattern).Replace(@"\*", ".*").Replace(@"\?", ".");
         }
 
         private static bool IsSerialIoException(Exception e)

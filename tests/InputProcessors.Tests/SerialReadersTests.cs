@@ -31,16 +31,18 @@ namespace InputProcessors.Tests
             return read;
         }
 
-        [Fact]
-        public void KodosGivesTheCardBetweenItsWildcardPrefixAndSuffixAndFailsOnNoCard()
+        [Theory]
+        [InlineData("ID?", "#*", "ID:0042#17")]
+        [InlineData("ID(", ")", "ID(0042)")]
+        public void KodosGivesTheCardBetweenItsWildcardPrefixAndSuffixAndFailsOnNoCard(string prefix, string suffix, string line)
         {
             using (var pty = new Pty())
             {
                 KodosRDProcessor kodos;
-                var read = Attach(new CardReaderSettings { KodosPortName = pty.PortName, KodosPrefix = "ID?", KodosSuffix = "#*" }, out kodos);
+                var read = Attach(new CardReaderSettings { KodosPortName = pty.PortName, KodosPrefix = prefix, KodosSuffix = suffix }, out kodos);
                 try
                 {
-                    pty.Send("ID:0042#17\r\n");
+                    pty.Send(line + "\r\n");
                     Assert.Equal("|0042|", read.Next());
                     pty.Send("No Card\r\n");
                     Assert.Equal("failed: The card could not be read", read.Next());
