@@ -473,7 +473,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
             var maxElapsedInCurrentBuffer = buffer.Skip(1).Zip(buffer, (first, second) => first.UiStopwatchElapsed - second.UiStopwatchElapsed).
                 DefaultIfEmpty().
                 Max();
-            trackData = MatchDeviceOrCreate(device, searchOptions, buffer.ToList());
+            trackData = MatchDeviceOrCreate(device, searchOptions, takeBuffer);
 
             // Log-10172, Log-10160
             if (trackData is not null && Log.Logger.IsEnabledFor(log4net.Core.Level.Trace))
@@ -850,7 +850,10 @@ namespace Brarovo.Input.Processors.Services.Keyboard
             }
             else
             {
-                ClearCachedData();
+                lock (gate)
+                {
+                    ClearCachedData();
+                }
                 Subscribe();
             }
 
@@ -1741,7 +1744,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
             }
 
             CheckManual(input);
-            input.ProcessedSignals |= RawSignal.CardRollTimedOut;
+            input.ProcessedSignals |= RawSignal.ManualTimedOut;
         }
 
         private void ScheduleCheckBufferSignal(RawInputItem input)
