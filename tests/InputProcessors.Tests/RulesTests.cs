@@ -25,6 +25,8 @@ namespace InputProcessors.Tests
             Assert.Equal("X", inputs.Last().MaskedChar);
             Assert.Equal(@";1\[?[CR][Control+X]", KeyboardInputSerializer.SerializeWithMask(null, inputs, inputs));
             Assert.Equal("1[2]", KeyboardInputSerializer.UnEscape(@"1\[2\]"));
+            var plus = KeyboardInputSerializer.DeserializeWithMask("a+b").ToList();
+            Assert.Equal("a+b", KeyboardInputSerializer.SerializeWithMask(null, plus, plus));
         }
 
         [Theory]

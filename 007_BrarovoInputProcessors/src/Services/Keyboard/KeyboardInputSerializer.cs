@@ -176,7 +176,8 @@ namespace Brarovo.Input.Processors.Services.Keyboard
                             desOldValue = DeserializeWithMask(repChar.OldValue).ToList();
                             CacheReplaceChars.Add(repChar, desOldValue);
                         }
-                        if (InputSequenceEqual(rawInput.Skip(startIndex).Take(desOldValue.Count), desOldValue))
+                        if (desOldValue.Any(IsNotEmpty) &&
+                            InputSequenceEqual(rawInput.Skip(startIndex).Take(desOldValue.Count), desOldValue))
                         {
                             isExistsReplace = true;
                             stringBuilder.Append(repChar.NewValue);
@@ -341,7 +342,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
         private static IEnumerable<TranslatedInput> DeserializeWithMaskInternal(string source)
         {
             var keyboardState = new KeyboardState();
-            foreach(var part in source.Split('+'))
+            foreach(var part in source == "+" ? new[] { source } : source.Split('+'))
             {
                 if(string.IsNullOrEmpty(part))
                 {
