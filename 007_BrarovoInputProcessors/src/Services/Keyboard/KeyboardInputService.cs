@@ -410,7 +410,7 @@ namespace Brarovo.Input.Processors.Services.Keyboard
                         string.Format("first.Id={0} sender={1}", first?.Id, sender));
                 }
 
-                buffer.LastReceivedInput.Holders.Add(sender);
+                input.Holders.Add(sender);
                 if (!device.HoldBuffer.Contains(input))
                 {
                     device.HoldBuffer.Enqueue(input);
@@ -470,7 +470,10 @@ namespace Brarovo.Input.Processors.Services.Keyboard
             var keyboardReaderDevice = device as KeyboardReaderDevice;
             if (keyboardReaderDevice != null)
             {
-                ReaderDevicesConfig.KeyboardDevices.Add(keyboardReaderDevice);
+                lock (gate)
+                {
+                    ReaderDevicesConfig.KeyboardDevices.Add(keyboardReaderDevice);
+                }
             }
             else
             {
@@ -1211,7 +1214,13 @@ namespace Brarovo.Input.Processors.Services.Keyboard
                 if (isShift)
                 {
                     Task.Delay(ReleaseShiftAfterCardColledIntervalInMs)
-                        .ContinueWith(_ => ReleaseShift(device));
+                        .ContinueWith(_ =>
+                        {
+                            lock (gate)
+                            {
+                                ReleaseShift(device);
+                            }
+                        });
                 }
             }
         }
