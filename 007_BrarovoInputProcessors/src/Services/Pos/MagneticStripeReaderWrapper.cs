@@ -49,6 +49,7 @@ namespace Brarovo.Input.Processors.Services.Pos
 
         public static void Activate(string serviceObjectName)
         {
+            Deactivate();
             var gg = PosExplorerWraper.MsrDevices();
             foreach (DeviceInfo info in gg)
             {
@@ -61,9 +62,12 @@ namespace Brarovo.Input.Processors.Services.Pos
         {
             if (instance?.msr != null)
             {
+                instance.msr.DataEvent -= Msr_DataEvent;
+                instance.msr.ErrorEvent -= Msr_ErrorEvent;
                 instance.msr.Close();
                 instance.msr = null;
             }
+            activatedMSRs.Clear();
         }
 
         private void EnableDevice()
