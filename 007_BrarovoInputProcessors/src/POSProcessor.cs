@@ -51,11 +51,15 @@ namespace Brarovo.Input.Processors
             if (msrReader != null)
             {
                 MagneticStripeReaderWrapper.Deactivate();
+                MagneticStripeReaderWrapper.OnCardRolled -= MagneticStripeReader_CardSlided;
+                MagneticStripeReaderWrapper.OnCardRollFailed -= OnCardRollFailed;
             }
 
             if (barcodeReader != null)
             {
                 ScannerWrapper.Deactivate();
+                ScannerWrapper.OnCardRolled -= ScannerWrapper_CardRolled;
+                ScannerWrapper.OnCardRollFailed -= OnCardRollFailed;
             }
         }
 

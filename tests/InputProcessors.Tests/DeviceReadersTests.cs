@@ -57,6 +57,11 @@ namespace InputProcessors.Tests
                 Assert.Equal(new[] { "4601234567890", "barcode" }, new[] { scan.Track2, scan.Track3 });
                 File.AppendAllText(msr, "!jammed\n");
                 Assert.Equal("The card could not be read", failed.Next());
+                pos.Detach();
+                pos.Attach();
+                File.AppendAllText(scanner, "5901234123457\n");
+                Assert.Equal("5901234123457", read.Next().Track2);
+                Assert.False(read.TryTake(out _, 500));
             }
             finally
             {

@@ -15,6 +15,7 @@ namespace Brarovo.Input.Processors.Services.Pos
         private const string MsrErrorName = "[Error]";
         private static ScannerWrapper instance;
         private Scanner scanner;
+        private string activatedName;
         public static event BarcodeScannedDelegate OnCardRolled;
         public static event BarcodeErrorDelegate OnCardRollFailed;
 
@@ -24,7 +25,10 @@ namespace Brarovo.Input.Processors.Services.Pos
             foreach (DeviceInfo info in gg)
             {
                 if (info.ServiceObjectName == serviceObjectName && !string.IsNullOrEmpty(info.ServiceObjectName) && info.ServiceObjectName != MsrErrorName)
+                {
+                    DetachHandlers();
                     instance = new ScannerWrapper(PosExplorerWraper.CreateScannerInstance(info), serviceObjectName);
+                }
             }
         }
 
@@ -32,9 +36,19 @@ namespace Brarovo.Input.Processors.Services.Pos
         {
             if (instance?.scanner != null)
             {
+                DetachHandlers();
+                activatedScanners.Remove(instance.activatedName);
                 instance.scanner.Close();
                 instance.scanner = null;
             }
+        }
+
+        private static void DetachHandlers()
+        {
+            if (instance?.scanner == null)
+                return;
+            instance.scanner.DataEvent -= instance.Scanner_DataEvent;
+            instance.scanner.ErrorEvent -= instance.Scanner_ErrorEvent;
         }
 
         private ScannerWrapper(Scanner currentScanner, string serviceObjectName)
@@ -42,6 +56,7 @@ namespace Brarovo.Input.Processors.Services.Pos
             if (string.IsNullOrEmpty(serviceObjectName) || serviceObjectName == MsrErrorName)
                 return;
             scanner = currentScanner;
+            activatedName = serviceObjectName;
             if (!activatedScanners.Contains(serviceObjectName))
             {
                 scanner.Open();
