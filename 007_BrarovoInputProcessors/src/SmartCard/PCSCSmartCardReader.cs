@@ -20,7 +20,7 @@ namespace Brarovo.Input.Processors.SmartCard
         public override bool DeviceEnabled
         {
             get { return deviceEnabled; }
-            set { deviceEnabled = true; }
+            set { deviceEnabled = value; }
         }
 
         public override bool DataEventEnabled
