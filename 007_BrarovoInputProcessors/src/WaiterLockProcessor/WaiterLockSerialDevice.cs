@@ -99,7 +99,7 @@ namespace Brarovo.Input.Processors.WaiterLockProcessor
                     catch (Exception ex)
                     {
                         Log.ErrorFormat("Failed to read data from port: {0}", ex.Message);
-                        if (ex is InvalidOperationException || ex is TimeoutException)
+                        if (ex is System.IO.IOException || ex is InvalidOperationException || ex is TimeoutException)
                         {
                             needReopenPortFlag = true;
                             eventValue = Tuples.Pair(new DeviceStatus(DeviceError.ReadPortFailed), ex);
@@ -152,7 +152,10 @@ namespace Brarovo.Input.Processors.WaiterLockProcessor
             {
                 lock (LockObj)
                 {
-                    if (!started || cancellationToken.IsCancellationRequested)
+                    if (cancellationToken.IsCancellationRequested)
+                        return;
+
+                    if (!started)
                     {
                         pollingActive = false; // Остановим чтобы можно было запустить заново
                         return;
@@ -265,8 +268,13 @@ namespace Brarovo.Input.Processors.WaiterLockProcessor
 
         private void OnTimeoutAction(Task task)
         {
+            CancellationTokenSource cancellation;
             lock (LockObj)
             {
+                cancellation = responseTimeoutPollCancellation;
+                if (!waitingResponse || cancellation == null || cancellation.IsCancellationRequested)
+                    return;
+
                 waitingResponse = false;
                 if (!started)
                 {
@@ -277,7 +285,7 @@ namespace Brarovo.Input.Processors.WaiterLockProcessor
 
             DeviceStatusSubject.OnNext(new Pair<DeviceStatus, Exception>(new DeviceStatus(DeviceError.ResponseTimeout), null));
 
-            Poll(responseTimeoutPollCancellation.Token);
+            Poll(cancellation.Token);
         }
 
         private sealed class ReadBuffer
