@@ -91,7 +91,7 @@ namespace Brarovo.UI.PrintTemplates.Utils
                     var doc = (AbstractOutgoingDocument) document;
                     account = ((AbstractOutgoingDocument)document).AccountTo;
                     stores = defStore == null
-                                 ? doc.Items.Select(i => i.Store)
+                                 ? doc.Items.Select(i => i.Store).Distinct()
                                  : new List<Store> { defStore };
                 }
                 else if (document.DocumentType == DocumentType.WRITEOFF_DOCUMENT)
