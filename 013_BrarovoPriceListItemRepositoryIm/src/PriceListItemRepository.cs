@@ -247,7 +247,7 @@ namespace Brarovo.PriceListItemRepositoryImplementation
                 return true;
             }
 
-            if (sizeExcludesBasic.Any())
+            if (sizeExcludesBasic.Any() || sizeExcludesScheduled.Any())
             {
                 return false;
             }
@@ -486,7 +486,7 @@ namespace Brarovo.PriceListItemRepositoryImplementation
         {
             if (!indexesToAlter.ContainsKey(priceList.Key.Department))
             {
-                if (knownDepartments != null && !knownDepartments.Contains(priceList.Key.Department))
+                if (indexesToAlter == Indexes && knownDepartments != null && !knownDepartments.Contains(priceList.Key.Department))
                 {
                     knownDepartments.Add(priceList.Key.Department);
                 }
