@@ -275,9 +275,10 @@ namespace Brarovo.UI.Franchise
             colSourceConnectionGroup = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             colTargetConnectionGroup = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             colText = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-            popupMenuOperations = new DevExpress.XtraBars.PopupMenu();
+            components = new System.ComponentModel.Container();
+            popupMenuOperations = new DevExpress.XtraBars.PopupMenu(components);
             barButtonItemPingFranchise = new DevExpress.XtraBars.BarButtonItem();
-            barManager = new DevExpress.XtraBars.BarManager();
+            barManager = new DevExpress.XtraBars.BarManager(components);
             barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
