@@ -26,6 +26,7 @@ namespace Brarovo.Softphone.Host
         private readonly ILog log;
         private readonly Subject<IIncomingPhoneCall> incomingCalls;
         private readonly TimeSpan connectionTimeout;
+        private IDisposable incomingCallsSubscription;
 
         private PhoneState currentState = PhoneState.Disconnected;
 
@@ -104,6 +105,7 @@ namespace Brarovo.Softphone.Host
                     return;
                 }
 
+                incomingCallsSubscription?.Dispose();
                 phoneLine.Dispose();
                 audioDevices.Dispose();
                 phone.Close();
@@ -195,7 +197,8 @@ namespace Brarovo.Softphone.Host
 
         private void SubscribOnIncomingCalls()
         {
-            phone
+            incomingCallsSubscription?.Dispose();
+            incomingCallsSubscription = phone
                 .IncomingCallObservable()
                 .Do(call => log.Debug($"Incoming call “{call.CallID}” from {call.OtherParty.GetFormattedString()}, operator has {call.PhoneLine.PhoneCalls.Count()} calls."))
                 .Select(call =>
