@@ -140,6 +140,8 @@ namespace Brarovo.UI.PrintTemplates.Core.Providers
 				foreach (var invoiceRecord in records)
 				{
 					var key = (DepartmentSelector(properties, invoiceRecord), date);
+					if (key.Item1 == null)
+						continue;
 					if (!keysByDepartmentAndDate.ContainsKey(key))
 					{
 						keysByDepartmentAndDate[key] = new HashSet<ProductSizeKey>();
@@ -158,7 +160,7 @@ namespace Brarovo.UI.PrintTemplates.Core.Providers
 
 		public DepartmentEntity DepartmentSelector(OutgoingInvoiceProperties properties, InvoiceRecord item)
 		{
-			return properties.DefaultStore?.DepartmentEntity ?? item.Store.DepartmentEntity;
+			return properties.DefaultStore?.DepartmentEntity ?? item.Store?.DepartmentEntity;
 		}
 		
 		public void BeforeBuildReport()
