@@ -119,8 +119,13 @@ namespace Brarovo.UI.PrintTemplates.Core.Repository
         void UpdateModifyInfo(TemplatePackage package, TemplateReportItem serverPackage)
         {
             package.Modify.Stamp = serverPackage.Modified;
-            package.Modify.UserGuid = serverPackage.UserModify.Id;
-            package.Modify.UserName = serverPackage.UserModify.NameLocal;
+            package.Modify.UserGuid = Guid.Empty;
+            package.Modify.UserName = string.Empty;
+            if (serverPackage.UserModify != null)
+            {
+                package.Modify.UserGuid = serverPackage.UserModify.Id;
+                package.Modify.UserName = serverPackage.UserModify.NameLocal;
+            }
         }
 
         TemplatePackage ServerPackageToTemplatePackage(TemplateReportItem serverPackage)
