@@ -213,7 +213,7 @@ namespace Brarovo.UI.PrintTemplates.Core
                 ilGet.Emit(OpCodes.Ldarg_0);
                 ilGet.Emit(OpCodes.Ldfld, field);
                 ilGet.Emit(OpCodes.Ret);
-                var set = type.DefineMethod("set_" + propertyName, methodAttributes, propertyType, new[] { propertyType });
+                var set = type.DefineMethod("set_" + propertyName, methodAttributes, null, new[] { propertyType });
                 var ilSet = set.GetILGenerator();
                 ilSet.Emit(OpCodes.Ldarg_0);
                 ilSet.Emit(OpCodes.Ldarg_1);
