@@ -81,6 +81,12 @@ namespace Brarovo.UI.PrintTemplates.Core
             set;
         }
 
+        private bool SaveFailed
+        {
+            get;
+            set;
+        }
+
         public TemplatePackage Package
         {
             get;
@@ -173,7 +179,12 @@ namespace Brarovo.UI.PrintTemplates.Core
             }
 
             package.SaveData(report);
-            this.Director.Repository.Save(package);
+            this.SaveFailed = !this.Director.Repository.Save(package);
+            if (this.SaveFailed)
+            {
+                return;
+            }
+
             GuiUtil.ShowInfoMessage(this, Resources.PrintTemplateManagerSaveTemplateSucceed);
             this.RaiseSavingEvent();
         }
@@ -223,6 +234,10 @@ namespace Brarovo.UI.PrintTemplates.Core
             if (result == DialogResult.Yes)
             {
                 this.SaveReport();
+                if (this.SaveFailed)
+                {
+                    e.Cancel = true;
+                }
             }
         }
 
