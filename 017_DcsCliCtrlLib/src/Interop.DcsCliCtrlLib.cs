@@ -970,10 +970,20 @@ namespace DcsCliCtrlLib {
         }
         
         /// <summary>
-        /// Only calls GC.SuppressFinalize. It unadvises no helper and releases no COM reference, so
-        /// registered handlers stay connected until their remove_ methods run.
+        /// Unadvises every remaining helper, releases the connection point and resets the provider
+        /// to its starting state, then calls GC.SuppressFinalize.
         /// </summary>
         public void Dispose() {
+            lock (this) {
+                if ((this.m_ConnectionPoint != null)) {
+                    for (int i = 0; (i < this.m_aEventSinkHelpers.Count); i++) {
+                        this.m_ConnectionPoint.Unadvise(((_IDCSNoitificationEvents_SinkHelper)(this.m_aEventSinkHelpers[i])).m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
