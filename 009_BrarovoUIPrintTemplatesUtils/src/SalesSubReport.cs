@@ -37,13 +37,13 @@ namespace Brarovo.UI.PrintTemplates.Utils
             var items = new SortedDictionary<VintageTemplateProperties, IEnumerable<VintageTemplateItem>>();
 
             foreach (var group in sales.GroupBy(s => s.DocumentId.GetValueOrFakeDefault())) {
-                var tmp = group.Select(CreateVintageTemplateItem);
+                var templateItems = group.Select(CreateVintageTemplateItem);
                 var info = documentInfos.FirstOrDefault(di => di.Id == group.Key);
                 if (info == null) {
                     throw new BrarovoException(string.Format("No information about {0} document.", group.Key));
                 }
                 var property = new VintageTemplateProperties(PrintTemplateHeaderSettingsHelper.Create(info.Stores), info.DocumentDateTime);
-                items.Add(property, tmp.ToList());
+                items.Add(property, templateItems.ToList());
             }
             return new SalesMultiReportFactory(items);
         }

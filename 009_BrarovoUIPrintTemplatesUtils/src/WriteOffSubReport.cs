@@ -51,7 +51,7 @@ namespace Brarovo.UI.PrintTemplates.Utils
             foreach (var pair in map)
             {
                 var index = 0;
-                var templateItems = pair.Value.Select(s => CreateroductsExpenseListTemplateItem(++index, s));
+                var templateItems = pair.Value.Select(s => CreateProductsExpenseListTemplateItem(++index, s));
                 var documentInfo = documentInfos.FirstOrDefault(di => di.Id == pair.Key);
                 if (documentInfo == null)
                 {
@@ -63,7 +63,7 @@ namespace Brarovo.UI.PrintTemplates.Utils
             return new ProductsExpenseListMultiReportFactory(preData);
         }
 
-        protected ProductsExpenseListTemplateItem CreateroductsExpenseListTemplateItem(int num, StoreTransactionInfo info)
+        protected ProductsExpenseListTemplateItem CreateProductsExpenseListTemplateItem(int num, StoreTransactionInfo info)
         {
             var sum = info.Amount.GetValueOrFakeDefault() != decimal.Zero
                 ? CurrencyHelper.MoneyPrecisionMoneyRound(info.Sum.GetValueOrFakeDefault() / info.Amount.GetValueOrFakeDefault())

@@ -40,7 +40,7 @@ namespace Brarovo.UI.PrintTemplates.Utils
                          let sum = e.Sum(l => l.Sum.GetValueOrFakeDefault())
                          let product = e.First().Product
                          select new StoreTransactionInfo(null, product, amount, sum)).ToList();
-            var templateItems = items.Select(s => CreateroductsExpenseListTemplateItem(++index, s));
+            var templateItems = items.Select(s => CreateProductsExpenseListTemplateItem(++index, s));
             var properties = new ProductsExpenseListTemplateProperties(PrintTemplateHeaderSettingsHelper.Create(stores), period);
             preData.Add(properties, templateItems.ToList());
             return new ProductsExpenseListMultiReportFactory(preData);

@@ -100,8 +100,8 @@ namespace Brarovo.UI
                 if (!ValidateUi(false))
                     throw new BrarovoException(@"Some values are not valid. Call ValidateUi(true) before getting CronExpression property.");
 
-                var t = new CronToken("*");
-                var qma = new CronToken("?");
+                var every = new CronToken("*");
+                var noSpecificValue = new CronToken("?");
                 switch (ExpressionType)
                 {
                     case CronExpressionType.Monthly:
@@ -109,7 +109,7 @@ namespace Brarovo.UI
                                 CronExpressionType.Monthly,
                                 SingleValueToken(comboMonthlyTime),
                                 SingleValueToken(spinEditMonthlyDay),
-                                qma)
+                                noSpecificValue)
                             .ToString();
 
                     case CronExpressionType.Weekly:
@@ -117,7 +117,7 @@ namespace Brarovo.UI
                         return new CronExpression(
                                 CronExpressionType.Weekly,
                                 SingleValueToken(comboWeeklyTime),
-                                qma,
+                                noSpecificValue,
                                 new CronToken(intDaysOfWeek))
                             .ToString();
 
@@ -126,7 +126,7 @@ namespace Brarovo.UI
                                 CronExpressionType.DailySingleTime,
                                 SingleValueToken(comboDailySingleTime),
                                 new CronToken(1, GetSpinEditValue(spinEditDailySingleIncrement)),
-                                qma)
+                                noSpecificValue)
                             .ToString();
 
                     case CronExpressionType.DailyStartTimeAndInc:
@@ -135,13 +135,13 @@ namespace Brarovo.UI
                         return new CronExpression(
                                 CronExpressionType.DailyStartTimeAndInc,
                                 new CronToken(startHour, increment),
-                                t,
-                                qma)
+                                every,
+                                noSpecificValue)
                             .ToString();
 
                     case CronExpressionType.DailyTimeList:
                         var intHours = gridRecords.Select(record => record.Hour.Value).Distinct().OrderBy(hour => hour).ToArray();
-                        return new CronExpression(CronExpressionType.DailyTimeList, new CronToken(intHours), t, qma).ToString();
+                        return new CronExpression(CronExpressionType.DailyTimeList, new CronToken(intHours), every, noSpecificValue).ToString();
 
                     default:
                         return textEditCronExpression.Text;

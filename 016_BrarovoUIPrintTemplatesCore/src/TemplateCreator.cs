@@ -17,7 +17,7 @@ namespace Brarovo.UI.PrintTemplates.Core
 {
     public class TemplateCreator : ITemplateCreator
     {
-        private const int MaxRecourseLevel = 7;
+        private const int MaxRecursionLevel = 7;
 
         void InitReport(string name, StiReport report)
         {
@@ -139,12 +139,12 @@ namespace Brarovo.UI.PrintTemplates.Core
                 var model = item.Value;
                 var type = model.Count() == 1 ? model.Single().BusinessObjects[businessObjectName].Type : GenerateObject(businessObjectName, model);
 
-                var obj = CreateBusinessObject(businessObjectName, "", type, MaxRecourseLevel);
+                var obj = CreateBusinessObject(businessObjectName, "", type, MaxRecursionLevel);
                 if (obj != null)
                     report.Dictionary.BusinessObjects.Add(obj);
             }
 
-            report.Dictionary.SynchronizeBusinessObjects(MaxRecourseLevel);
+            report.Dictionary.SynchronizeBusinessObjects(MaxRecursionLevel);
             return true;
         }
 
@@ -157,7 +157,7 @@ namespace Brarovo.UI.PrintTemplates.Core
                 RegisterBusinessObject(report, businessObjectName, businessObject);
             }
 
-            report.Dictionary.SynchronizeBusinessObjects(MaxRecourseLevel);
+            report.Dictionary.SynchronizeBusinessObjects(MaxRecursionLevel);
             return true;
         }
 

@@ -944,9 +944,9 @@ namespace Brarovo.Input.Processors.Services.Keyboard
 
             if (!isRemoteSession)
             {
-                var removed2 = ReaderDevicesConfig.KeyboardDevices.RemoveAll(readerDevice => readerDevice.DeviceId != HardwareKeyboardDevice.RdpDeviceHardwareId && readerDevice.IsAutoSettings && 
+                var removedReaderDevices = ReaderDevicesConfig.KeyboardDevices.RemoveAll(readerDevice => readerDevice.DeviceId != HardwareKeyboardDevice.RdpDeviceHardwareId && readerDevice.IsAutoSettings && 
                     hardwareDevices.All(hardwareDevice => !hardwareDevice.IsConnectedTo(readerDevice.DeviceId)));
-                configChanged |= removed2 > 0;
+                configChanged |= removedReaderDevices > 0;
             }
 
             foreach (var readerDevice in ReaderDevicesConfig.KeyboardDevices)

@@ -113,14 +113,14 @@ namespace Brarovo.Input.Processors.Services.Keyboard
                 return;
             }
 
-            int num;
+            int code;
             if (!int.TryParse(numpadSequenceString.TrimStart('0'), NumberStyles.Integer, CultureInfo.InvariantCulture,
-                out num))
+                out code))
             {
                 return;
             }
 
-            charCode = (char) num;
+            charCode = (char) code;
             var charCodeCopy = charCode;
             var key = Keys.AllKeys.FirstOrDefault(item => item.GetChar(KeyModifiers.None) == charCodeCopy);
             if (key != null)

@@ -50,8 +50,8 @@ namespace Brarovo.Input.Processors.Services.Pos
         public static void Activate(string serviceObjectName)
         {
             Deactivate();
-            var gg = PosExplorerWraper.MsrDevices();
-            foreach (DeviceInfo info in gg)
+            var devices = PosExplorerWraper.MsrDevices();
+            foreach (DeviceInfo info in devices)
             {
                 if (info.ServiceObjectName == serviceObjectName && !string.IsNullOrEmpty(info.ServiceObjectName) && info.ServiceObjectName != MsrErrorName)
                     instance = new MagneticStripeReaderWrapper(PosExplorerWraper.CreateMsrInstance(info), serviceObjectName);

@@ -21,8 +21,8 @@ namespace Brarovo.Input.Processors.Services.Pos
 
         public static void Activate(string serviceObjectName)
         {
-            var gg = PosExplorerWraper.BarcodeScannerDevices();
-            foreach (DeviceInfo info in gg)
+            var devices = PosExplorerWraper.BarcodeScannerDevices();
+            foreach (DeviceInfo info in devices)
             {
                 if (info.ServiceObjectName == serviceObjectName && !string.IsNullOrEmpty(info.ServiceObjectName) && info.ServiceObjectName != MsrErrorName)
                 {
