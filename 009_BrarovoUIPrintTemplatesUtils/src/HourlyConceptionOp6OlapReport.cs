@@ -164,7 +164,7 @@ namespace Brarovo.UI.PrintTemplates.Utils
                         sum);
 
                     return new List<OP6TemplateItem> { i };
-                }).Select(n => n).ToList().SelectMany(e => e).ToList();
+                }).SelectMany(e => e).ToList();
         }
 
         /// <summary>

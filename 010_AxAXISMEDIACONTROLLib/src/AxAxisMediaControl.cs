@@ -1579,8 +1579,7 @@ namespace AxAXISMEDIACONTROLLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetVersionPart", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = this.ocx.GetVersionPart(theClsId, thePartIndex);
-            return num;
+            return this.ocx.GetVersionPart(theClsId, thePartIndex);
         }
 
         /// <summary>

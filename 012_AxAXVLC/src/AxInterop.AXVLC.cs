@@ -343,8 +343,7 @@ namespace AxAXVLC
 			if ((this.ocx == null)) {
 				throw new AxHost.InvalidActiveXStateException("getVariable", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			object ret = this.ocx.getVariable(name);
-			return ret;
+			return this.ocx.getVariable(name);
 		}
 
 		public virtual void addTarget(string uri, object options, VLCPlaylistMode mode, int position)

@@ -56,7 +56,7 @@ namespace Brarovo.UI.PrintTemplates.Core.Providers
                     var productItem = new IncomingDocumentRecord(
                         new Brarovo.Data.IncomingDocumentItem(
                            Guid.NewGuid(),
-                           (int) 0,
+                           0,
                            transformation.Product,
                            ProductSizeServerConstants.INSTANCE.DefaultProductSize, 
                            ProductSizeServerConstants.INSTANCE.DefaultAmountFactor,
