@@ -15,20 +15,17 @@ namespace Brarovo.Input.Processors.Services.Pos
         private const string MsrErrorName = "[Error]";
         private static ScannerWrapper instance;
         private Scanner scanner;
-        private string activatedName;
         public static event BarcodeScannedDelegate OnCardRolled;
         public static event BarcodeErrorDelegate OnCardRollFailed;
 
         public static void Activate(string serviceObjectName)
         {
+            Deactivate();
             var devices = PosExplorerWraper.BarcodeScannerDevices();
             foreach (DeviceInfo info in devices)
             {
                 if (info.ServiceObjectName == serviceObjectName && !string.IsNullOrEmpty(info.ServiceObjectName) && info.ServiceObjectName != MsrErrorName)
-                {
-                    DetachHandlers();
                     instance = new ScannerWrapper(PosExplorerWraper.CreateScannerInstance(info), serviceObjectName);
-                }
             }
         }
 
@@ -36,19 +33,12 @@ namespace Brarovo.Input.Processors.Services.Pos
         {
             if (instance?.scanner != null)
             {
-                DetachHandlers();
-                activatedScanners.Remove(instance.activatedName);
+                instance.scanner.DataEvent -= instance.Scanner_DataEvent;
+                instance.scanner.ErrorEvent -= instance.Scanner_ErrorEvent;
                 instance.scanner.Close();
                 instance.scanner = null;
             }
-        }
-
-        private static void DetachHandlers()
-        {
-            if (instance?.scanner == null)
-                return;
-            instance.scanner.DataEvent -= instance.Scanner_DataEvent;
-            instance.scanner.ErrorEvent -= instance.Scanner_ErrorEvent;
+            activatedScanners.Clear();
         }
 
         private ScannerWrapper(Scanner currentScanner, string serviceObjectName)
@@ -56,7 +46,6 @@ namespace Brarovo.Input.Processors.Services.Pos
             if (string.IsNullOrEmpty(serviceObjectName) || serviceObjectName == MsrErrorName)
                 return;
             scanner = currentScanner;
-            activatedName = serviceObjectName;
             if (!activatedScanners.Contains(serviceObjectName))
             {
                 scanner.Open();
