@@ -136,19 +136,9 @@ namespace Brarovo.UI.PrintTemplates.Core.Repository
                 Name = serverPackage.NameLocal,
                 Data = serverPackage.Data,
                 Version = serverPackage.Version,
-                Deleted = serverPackage.Deleted,
-                Modify = {
-                    Stamp = serverPackage.Modified,
-                    UserGuid = Guid.Empty,
-                    UserName = string.Empty
-                }
+                Deleted = serverPackage.Deleted
             };
-
-            if (serverPackage.UserModify != null)
-            {
-                package.Modify.UserGuid = serverPackage.UserModify.Id;
-                package.Modify.UserName = serverPackage.UserModify.NameLocal;
-            }
+            UpdateModifyInfo(package, serverPackage);
 
             var models = new List<BaseModelInfo>();
             foreach (var serverModel in serverPackage.ModelTypes)
