@@ -69,6 +69,8 @@ namespace Brarovo.Input.Processors.WaiterLockProcessor
             if (disposed)
                 return;
 
+            // A poll still scheduled would otherwise open the port again.
+            Pause();
             port.DataReceived -= OnDataReceived;
             port.Dispose();
             disposed = true;
