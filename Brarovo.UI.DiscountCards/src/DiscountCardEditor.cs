@@ -232,11 +232,7 @@ namespace Brarovo.UI.DiscountCards
                                                             Resources.DeleteDuplicateDiscountCardConfirmation,
                                                             duplicateCard.Track,
                                                             selectedCustomer.Name,
-                                                            buttonEditCardNum.Text)) == DialogResult.OK)
-                    {
-                        new AsyncCallHelper(this).Call(Data.ServiceClientFactory.UsersService.DeleteDiscountCard(duplicateCard));
-                    }
-                    else
+                                                            buttonEditCardNum.Text)) != DialogResult.OK)
                     {
                         return false;
                     }
@@ -249,6 +245,10 @@ namespace Brarovo.UI.DiscountCards
                     selectedCustomer.CardNumber,
                     buttonEditCardNum.Text)) == DialogResult.OK)
                 {
+                    if (duplicateCard != null)
+                    {
+                        new AsyncCallHelper(this).Call(Data.ServiceClientFactory.UsersService.DeleteDiscountCard(duplicateCard));
+                    }
                     selectedCustomer.CardNumber = buttonEditCardNum.Text;
                     BrdCommonEntitiesHelper.Save(selectedCustomer);
                     return true;

@@ -246,7 +246,11 @@ namespace DiscountCards.Tests
                     Find<CheckEdit>(editor, "checkEditBindToCustomerBRD").Checked = true;
                     Choose(Find<ComboBoxEdit>(editor, "comboBoxOwnerName"), item => ((ValueWithDescription<Customer>)item).Value.Name == "Elena");
                     Find<Button>(editor, "buttonOK").PerformClick();
+                    Assert.False(ServerCard("7780000000011").Deleted);
+                    Find<Button>(editor, "buttonOK").PerformClick();
                 })
+                .ThenMessage(DialogResult.OK)
+                .ThenMessage(DialogResult.Cancel)
                 .ThenMessage(DialogResult.OK, messages.Add)
                 .ThenMessage(DialogResult.OK, messages.Add),
                 () => DoubleClick("7780000000022"));
