@@ -155,6 +155,12 @@ namespace Settings.Tests
                 run(() => Click(page, "sbCleanEventsNow"), "CleanEvents done");
                 Assert.True(logged("3 old system events removed"));
                 Assert.False(logged("Nightly backup made"));
+
+                Field<CheckEdit>(page, "checkClearEvents").Checked = false;
+                RemoteMethodCaller.ServerAddress = "http://127.0.0.1:" + ServerRun.FreePort() + "/";
+                var buttons = Field<ButtonsPanelControl>(page, "buttonsPanelControl1");
+                Assert.Contains("did not reach the server", Answering(DialogResult.OK, buttons.ButtonSave.PerformClick).Single());
+                Assert.True(buttons.ButtonSave.Enabled);
             }
         }
 

@@ -617,10 +617,14 @@ namespace Brarovo.UI.DbMaintenance
             }
 
             var wait = ServiceClientFactory.DBMaintenanceService.SetDbMaintenanceSettings(settings, cleanEventsSettings);
+            if (!new AsyncCallHelper(this).Call(wait))
+            {
+                return false;
+            }
             changed = false;
             EnableSaveButton();
 
-            return new AsyncCallHelper(this).Call(wait);
+            return true;
         }
 
         private CleanEventsSettings BuildCleanEventsSettings()
